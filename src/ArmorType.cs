@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "ArmorType", menuName = "Enums/ArmorType", order = 1)]
+public class ArmorType : ScriptableObject
+{
+}

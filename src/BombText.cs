@@ -1,0 +1,28 @@
+using UnityEngine;
+using RTLTMPro;
+
+public class BombText : LoadoutText , ILoadable
+{
+    public override bool Init()
+    {
+        // base.Init returns true once initialized, so the subscription happens only once.
+        if (base.Init()) return true;
+
+        if (DisplayType == DisplayType.Displayed)
+        {
+            LoadoutManager.Instance.OnBombDisplay += (loadoutType) => ChangeText(loadoutType);
+        }
+        else if (DisplayType == DisplayType.Selected)
+        {
+            LoadoutManager.Instance.OnBombSelect += (loadoutType) => ChangeText(loadoutType);
+        }
+
+        return false;
+    }
+
+    public override void Load()
+    {
+        // Shows the saved bomb without waiting for an event.
+        ChangeText(SaveManager.Instance.SavedBomb);
+    }
+}

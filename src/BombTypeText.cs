@@ -1,0 +1,27 @@
+using UnityEngine;
+using RTLTMPro;
+public class BombTypeText : LoadoutTypeText
+{
+    public override bool Init()
+    {
+        // base.Init returns true once initialized, so the subscription happens only once.
+        if (base.Init()) return true;
+
+        if (DisplayType == DisplayType.Displayed)
+        {
+            LoadoutManager.Instance.OnBombDisplay += (loadoutType) => ChangeText(loadoutType);
+        }
+        else if (DisplayType == DisplayType.Selected)
+        {
+            LoadoutManager.Instance.OnBombSelect += (loadoutType) => ChangeText(loadoutType);
+        }
+
+        return false;
+    }
+
+    public void Load()
+    {
+        // Shows the saved bomb's type name without waiting for an event.
+        ChangeText(SaveManager.Instance.SavedBomb);
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DroneList : LoadoutList
+{
+    public override bool Init()
+    {
+        // base.Init returns false on repeat calls after re-showing the saved drone, so buttons are
+        // built only once.
+        if (!base.Init()) return false;
+
+        CreateButtons(DataContainer.Instance.DroneDatas);
+
+        LoadoutManager.Instance.OnDroneDisplay += (type) => Display(type);
+
+        DisplaySelected();
+
+        return true;
+    }
+
+    protected override void DisplaySelected()
+    {
+        // SelectedLoadout must be set from the save before base.DisplaySelected reads it.
+        SelectLoadedLoadout(SaveManager.Instance.SavedDrone);
+
+        base.DisplaySelected();
+    }
+
+    public override void SelectDisplayed()
+    {
+        base.SelectDisplayed();
+        // The typed overload also raises OnDroneSelect, which the untyped base call would skip.
+        LoadoutManager.Select(SelectedLoadout as DroneData);
+    }
+}

@@ -1,0 +1,10 @@
+public class InfiniteResource : Resource
+{
+	/// <summary>
+	/// Always succeeds and never changes the ammo count.
+	/// </summary>
+	public override bool Consume()
+	{
+		return true;
+	}
+}

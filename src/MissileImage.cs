@@ -1,0 +1,36 @@
+public class MissileImage : LoadoutImage, ILoadable
+{
+	
+	/// <summary>
+	/// Returns true when already set up, so the display or select handler is added only once.
+	/// </summary>
+	public override bool Init()
+	{
+		if (base.Init())
+		{
+			return true;
+		}
+
+		if (DisplayType == DisplayType.Displayed)
+		{
+			LoadoutManager.Instance.OnMissileDisplay += loadoutType => {
+				ChangeImage(loadoutType);
+			};
+		}
+		else if (DisplayType == DisplayType.Selected)
+		{
+			LoadoutManager.Instance.OnMissileSelect += loadoutType => {
+				ChangeImage(loadoutType);
+			};
+		}
+		return false;
+
+	}
+
+	#region Loadable
+	public void Load()
+	{
+		ChangeImage(SaveManager.Instance.SavedMissile);
+	}
+	#endregion
+}

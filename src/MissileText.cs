@@ -1,0 +1,27 @@
+using UnityEngine;
+using RTLTMPro;
+public class MissileText : LoadoutText , ILoadable
+{
+    public override bool Init()
+    {
+        // base.Init returns true once initialized, so the subscription happens only once.
+        if (base.Init()) return true;
+
+        if (DisplayType == DisplayType.Displayed)
+        {
+            LoadoutManager.Instance.OnMissileDisplay += (loadoutType) => ChangeText(loadoutType);
+        }
+        else if (DisplayType == DisplayType.Selected)
+        {
+            LoadoutManager.Instance.OnMissileSelect += (loadoutType) => ChangeText(loadoutType);
+        }
+
+        return false;
+    }
+
+    public override void Load()
+    {
+        // Shows the saved missile without waiting for an event.
+        ChangeText(SaveManager.Instance.SavedMissile);
+    }
+}

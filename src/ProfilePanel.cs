@@ -1,0 +1,5 @@
+/// <summary>
+/// Profile tab panel. All of its behaviour comes from TabbedPanel.
+/// </summary>
+public class ProfilePanel : TabbedPanel {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Settings tab panel. All of its behaviour comes from TabbedPanel.
+/// </summary>
+public class SettingsPanel : TabbedPanel {
+}

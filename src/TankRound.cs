@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class TankRound : Explosive, IRenderedFire
+{
+	[SerializeField]
+	private float _speed = 100f;
+
+	private Vector3 _targetPosition;
+
+	public void Fire(Vector3 start, Vector3 end)
+	{
+		base.transform.position = start;
+		_targetPosition = end;
+		Spawn();
+	}
+
+	protected override void Move()
+	{
+		base.Move();
+		base.transform.position = Vector3.MoveTowards(base.transform.position, _targetPosition, Time.deltaTime * _speed);
+		// Explodes on arrival; MoveTowards settles exactly on the end point.
+		if (Float.Approximately(Vector3.Distance(base.transform.position, _targetPosition), 0f))
+		{
+			Explode();
+		}
+	}
+
+	private void OnDrawGizmosSelected()
+	{
+		Gizmos.color = Color.red;
+		Gizmos.DrawSphere(_targetPosition, 0.1f);
+	}
+}
