@@ -68,9 +68,9 @@ public class DataContainer : MonoBehaviour
 		Missions = new Dictionary<string, MissionData>();
 		foreach (var missionData in missionDatas)
 		{
-			// Keyed by asset name, while the other tables use each asset's Name field. Duplicate
-			// keys overwrite, so the last loaded wins.
-			Missions[missionData.name] = missionData;
+			// Keyed by each asset's Name field, as the other tables. Duplicate keys overwrite, so
+			// the last loaded wins.
+			Missions[missionData.Name] = missionData;
 		}
 
 		var objectiveDatas = Resources.LoadAll<ObjectiveData>("Data/");

@@ -42,8 +42,8 @@ public class Experience : MonoBehaviour, ILoadable
             // Uses the current level's requirement for every level gained, e.g. 250 with max 100
             // gives 2 levels and 50 left.
             levelCount = Amount / MaxAmount;
-            Level.Increase(levelCount);
             Amount = Amount % MaxAmount;
+            Level.Increase(levelCount);
         }
         // OnPercentChange carries the level count so the bar can animate each gained level.
         OnIncrease(Amount);

@@ -10,10 +10,14 @@ public class Level : MonoBehaviour, ILoadable
     public event Action<int> OnLevelUp;
     public int StartLevel { get; private set; }
 
+    private void Awake()
+    {
+        OnLevelUp += (int level) => { };
+    }
+
     public void Increase(int increase)
     {
         Amount += increase;
-        // OnLevelUp has no default handler, so this throws if nothing subscribed.
         OnLevelUp(Amount);
     }
 

@@ -22,9 +22,7 @@ public class MainMenuSceneLoader : MonoBehaviour
     {
         GetComponent<Button>().onClick.AddListener(LoadScene);
         skipVideoButton.onClick.AddListener(() => VideoEndReached(videoPlayer));
-        // Skipping the intro goes through the story video's end handler, which closes the video
-        // canvas and starts music, but the intro canvas stays active.
-        skipIntroButton.onClick.AddListener(() => VideoEndReached(videoPlayer));
+        skipIntroButton.onClick.AddListener(() => IntroEndReached(introPlayer));
     }
 
     private void Start()

@@ -52,7 +52,7 @@ public abstract class Objective : MonoBehaviour
 
 	protected virtual void Complete()
 	{
-		// Failure is final: a failed objective never completes. A completed one can still fail.
+		// Whichever happens first wins: a failed objective never completes.
 		if (IsComplete || IsFailed)
 		{
 			return;
@@ -64,8 +64,8 @@ public abstract class Objective : MonoBehaviour
 
 	protected virtual void Fail()
 	{
-		// Fail does not check IsComplete, so a completed objective can still fail.
-		if (IsFailed) return;
+		// A completed objective never fails.
+		if (IsFailed || IsComplete) return;
 
 		IsFailed = true;
 		ObjectiveFailedEvent();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Does nothing for a locked selected mission; otherwise nothing happens either.
+/// Does nothing for a locked selected mission; otherwise starts it.
 /// </summary>
 public class StartMissionButton : ButtonComponent
 {
@@ -12,5 +12,6 @@ public class StartMissionButton : ButtonComponent
         {
             return;
         }
+        MissionManager.Instance.StartMission();
     }
 }

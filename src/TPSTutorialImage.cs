@@ -38,9 +38,7 @@ public class TPSTutorialImage : MonoBehaviour
                 }
                 else
                 {
-                    // isFinished stays false here, so the icon keeps rocking after it has faded
-                    // out.
-                    isFinished = false;
+                    isFinished = true;
                 }
             }
 

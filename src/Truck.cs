@@ -6,10 +6,11 @@ public class Truck : MovingUnit
     }
     
     /// <summary>
-    /// Structure is set after base.Awake, and UnitType is not set here.
+    /// UnitType is set before base.Awake, Structure after it.
     /// </summary>
     protected override void Awake()
     {
+        UnitType = UnitType.Truck;
         base.Awake();
         Structure = Structure.Mechanical;
         Movement.Init();

@@ -38,8 +38,8 @@ public class WeaponConstrainer : MonoBehaviour {
         }
 
         // The purchase button is optional; it is shown while fewer than three slots exist.
-        if (_purchaseButton && droneType.MaxWeapons.Amount < 3) {
-            _purchaseButton.gameObject.SetActive(true);
+        if (_purchaseButton) {
+            _purchaseButton.gameObject.SetActive(droneType.MaxWeapons.Amount < 3);
         }
     }
 }

@@ -31,9 +31,6 @@ public class WeaponUseRate : MonoBehaviour, ILoadable {
         if (ObjectiveManager.Instance) {
             ObjectiveManager.Instance.OnMissionComplete += (ObjectiveManager obj) => SaveUpdate();
         }
-        if (ObjectiveManager.Instance) {
-            ObjectiveManager.Instance.OnMissionComplete += (ObjectiveManager obj) => SaveUpdate();
-        }
     }
 
     private void SaveUpdate() {
