@@ -1,0 +1,5 @@
+public enum AnalyticPlatform
+{
+	GameAnalytics,
+	Facebook
+}

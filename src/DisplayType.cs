@@ -1,0 +1,5 @@
+public enum DisplayType
+{
+	Displayed,
+	Selected
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class FloatLevel
+{
+	public float Amount;
+
+	public int Price;
+}

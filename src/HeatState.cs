@@ -1,0 +1,7 @@
+public enum HeatState
+{
+	Cooldown,
+	Firing,
+	MaxHeat,
+	HeatedCooldown
+}

@@ -1,0 +1,10 @@
+using System;
+
+public interface ITrackable
+{
+	bool Boss { get; }
+
+	Unit GetTarget();
+
+	Action<Unit> OnTargetChange { get; set; }
+}

@@ -1,0 +1,6 @@
+using System;
+
+public interface ITrigger
+{
+	Action TriggerAction { get; set; }
+}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class IntLevel
+{
+	public int Amount;
+
+	public int Price;
+}

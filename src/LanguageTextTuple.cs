@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class LanguageTextTuple
+{
+	public Language Language;
+
+	public string Text;
+}

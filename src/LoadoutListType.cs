@@ -1,0 +1,6 @@
+public enum LoadoutListType
+{
+	Cannon,
+	Missile,
+	Bomb
+}

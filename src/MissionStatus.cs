@@ -1,0 +1,6 @@
+public enum MissionStatus
+{
+	Locked,
+	Playable,
+	Completed
+}

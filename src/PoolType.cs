@@ -1,0 +1,21 @@
+public enum PoolType
+{
+	LineRenderedBullet,
+	LineRenderedLaser,
+	BulletHitParticles,
+	TankRound,
+	UAVHomingMissile,
+	ClawMissile,
+	EnemyMissile,
+	BossMissile,
+	Flare,
+	Bomb,
+	AirBurstBomb,
+	Emp,
+	MiningBomb,
+	FlamingBomb,
+	SmokingBomb,
+	Mine,
+	FlameArea,
+	SmokeArea
+}

@@ -1,0 +1,5 @@
+public enum ReadOrder
+{
+	LeftToRight,
+	RightToLeft
+}

@@ -1,0 +1,5 @@
+public enum Structure
+{
+	Organic,
+	Mechanical
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TextClipTuple
+{
+    public MultiLanguageText Text;
+    public AudioClip Clip;
+}

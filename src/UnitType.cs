@@ -1,0 +1,8 @@
+public enum UnitType
+{
+	Infantry,
+	Tank,
+	Helicopter,
+	Building,
+	Truck
+}

@@ -1,0 +1,12 @@
+public enum UpgradableType
+{
+	Damage,
+	FireRate,
+	Cooldown,
+	ReloadSpeed,
+	Capacity,
+	Radius,
+	Armor,
+	Flares,
+	MaxWeapons
+}
