@@ -1,0 +1,54 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class IntroFlightTests : GameTest
+{
+    [Fact]
+    public void IntroFlightTurnsPlaysTheRadioAndSkipsIntoTheMission()
+    {
+        StartFromHangar("Mission1");
+        Assert.Equal("TpsLevel", Do("scene"));
+        Assert.Contains("[audio Mission1DroneOnline playing]", Screen("Managers"));
+        Assert.Contains("Subtitle  [text \"Drone online. Sensors are up.\"]", Screen("Managers"));
+        Assert.Contains("Icon  [sprite TiltPhone]", Screen("Canvas"));
+        Assert.DoesNotContain("Skip", Screen("Canvas"));
+
+        var flight = Find("Flight").transform;
+        var start = flight.position;
+        Do("tilt -0.8");
+        Do("wait 1.5");
+        var leftTurn = Yaw(flight);
+        Assert.True(leftTurn < -5f, "yaw after tilting left: " + leftTurn);
+        Do("tilt 0");
+        Do("touch 960 540");
+        Do("drag 1300 540");
+        Do("wait 1.5");
+        Do("lift");
+        Assert.True(Yaw(flight) > leftTurn + 5f, "the finger did not turn the drone right");
+        Assert.True(Vector3.Distance(start, flight.position) > 50f, "the drone did not fly forward");
+
+        Assert.Null(Do("click Canvas/Skip"));
+        Do("wait 0.5");
+        Assert.Contains("Filter  [sprite Filter, color (0.00, 0.00, 0.00, 0.3", Screen("Canvas"));
+        Do("wait 1");
+        // The mission's own scene is loaded, or asked for while it is not in the build yet.
+        Assert.True(Do("scene") == "Level1" || EngineHost.Log.Any(line => line.Contains("Scene 'Level1'")), string.Join("\n", EngineHost.Log));
+    }
+
+    private static float Yaw(Transform t) => t.eulerAngles.y > 180f ? t.eulerAngles.y - 360f : t.eulerAngles.y;
+
+    private void StartFromHangar(string mission)
+    {
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0}}");
+        Restart();
+        Do("click Canvas/Start");
+        Do("wait 0.5");
+        Do("click Canvas/Tabs/Missions");
+        Do("click Canvas/MissionsPanel/Map/" + mission);
+        Do("click Canvas/Tabs/Start");
+        Do("click Canvas/Tabs/Start");
+        Do("wait 0.5");
+    }
+}
