@@ -281,17 +281,22 @@ namespace UnityEngine
                 timedDestroys.Remove(d);
                 destroyQueue.Add(d.obj);
             }
-            while (destroyQueue.Count > 0)
-            {
-                var batch = new List<Object>(destroyQueue);
-                destroyQueue.Clear();
-                foreach (Object o in batch) DestroyNow(o);
-            }
+            DestroyQueued();
             if (pendingScene >= 0)
             {
                 int index = pendingScene;
                 pendingScene = -1;
                 LoadSceneNow(index);
+            }
+        }
+
+        private static void DestroyQueued()
+        {
+            while (destroyQueue.Count > 0)
+            {
+                var batch = new List<Object>(destroyQueue);
+                destroyQueue.Clear();
+                foreach (Object o in batch) DestroyNow(o);
             }
         }
 
@@ -459,6 +464,8 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e); }
             finally { deferring = false; }
             FlushPending();
+            // What the new scene's Awakes destroyed is gone before the first frame, so it never starts (as in Unity).
+            DestroyQueued();
         }
 
         // ---- reset -----------------------------------------------------------------------------
