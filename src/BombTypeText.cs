@@ -1,6 +1,6 @@
 using UnityEngine;
 using RTLTMPro;
-public class BombTypeText : LoadoutTypeText
+public class BombTypeText : LoadoutTypeText, ILoadable
 {
     public override bool Init()
     {

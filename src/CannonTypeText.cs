@@ -1,6 +1,6 @@
 using UnityEngine;
 using RTLTMPro;
-public class CannonTypeText : LoadoutTypeText
+public class CannonTypeText : LoadoutTypeText, ILoadable
 {
     public override bool Init()
     {

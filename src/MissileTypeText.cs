@@ -1,6 +1,6 @@
 using UnityEngine;
 using RTLTMPro;
-public class MissileTypeText : LoadoutTypeText
+public class MissileTypeText : LoadoutTypeText, ILoadable
 {
     public override bool Init()
     {

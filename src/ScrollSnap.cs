@@ -17,7 +17,8 @@ public class ScrollSnap : MonoBehaviour
     public void Init()
     {
         _scrollRect = GetComponentInChildren<ScrollRect>(true);
-        _buttons = new List<LoadoutButton>(GetComponentsInChildren<LoadoutButton>());
+        // The list is still inactive when it builds its buttons, so inactive ones count too.
+        _buttons = new List<LoadoutButton>(GetComponentsInChildren<LoadoutButton>(true));
         // Follows whatever loadout is displayed, so the arrows start from it.
         LoadoutManager.Instance.OnLoadoutDisplay += (LoadoutData loadout) => Follow(loadout);
     }

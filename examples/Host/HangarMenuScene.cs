@@ -9,8 +9,9 @@ public static class HangarMenuScene
 {
     private static GameObject _objectivePrefab;
     private static GameObject _badgePrefab;
+    private static GameObject _loadoutButtonPrefab;
 
-    // The rows of the mission details' objective and badge lists.
+    // The rows of the mission details' objective and badge lists, and the loadout lists' buttons.
     public static void RegisterPrefabs()
     {
         _objectivePrefab = EngineHost.CreatePrefab("Objective");
@@ -20,6 +21,22 @@ public static class HangarMenuScene
 
         _badgePrefab = EngineHost.CreatePrefab("Badge");
         _badgePrefab.AddComponent<Image>();
+
+        // A loadout list's button: background, the loadout's image, name and type, tick and lock.
+        _loadoutButtonPrefab = EngineHost.CreatePrefab("Loadout");
+        var background = Add<Image>(_loadoutButtonPrefab);
+        Add<Button>(_loadoutButtonPrefab);
+        Add<LoadoutButton>(_loadoutButtonPrefab,
+            "_backgroundImage", background,
+            "_image", Image(_loadoutButtonPrefab, "Image"),
+            "_textPro", Label(_loadoutButtonPrefab, "Name"),
+            "_titleText", Localized(_loadoutButtonPrefab, "Type"),
+            "_tickImage", Image(_loadoutButtonPrefab, "Tick", "Tick"),
+            "_lockImage", Image(_loadoutButtonPrefab, "Lock", "Lock"),
+            "_selectedHighlightBG", Sprite("LoadoutSelectedHighlight"),
+            "_HighlightBG", Sprite("LoadoutHighlight"),
+            "_selectedBG", Sprite("LoadoutSelected"),
+            "_BG", Sprite("LoadoutBackground"));
     }
 
     public static void Build()
@@ -150,20 +167,181 @@ public static class HangarMenuScene
         return missionsPanel;
     }
 
-    // The hangar tab. Its main panel, list buttons, loadout panel and lists are the hangar's own
-    // part of the scene (built with the loadout jobs); here only what HangarPanel needs to open and
-    // close: the main panel, the loadout panel and the three lists, hidden.
+    // The hangar tab: the main panel with the saved drone and its weapon slots (each opens its list),
+    // the loadout panel with the three lists and what follows the displayed loadout, and the purchase
+    // and upgrade panels over them. The loadout panel comes first: HangarPanel takes the first
+    // LoadoutImage in its children as the loadout panel's image (the slots' images are LoadoutImages too).
     private static TabbedPanel Hangar(GameObject canvas)
     {
         var panel = UI("HangarPanel", canvas);
+        var loadoutPanel = Inactive(Image(panel, "LoadoutPanel", "LoadoutBackground").gameObject);
         var mainPanel = UI("MainPanel", panel);
-        var loadoutPanel = Add<LoadoutPanel>(Inactive(UI("LoadoutPanel", panel)));
+        var upgradePanel = UpgradePanel(panel);
+        var purchasePanel = PurchasePanel(panel);
+
+        Add<CloseLoadoutButton>(Button(UI("Header", loadoutPanel), "Close"));
+        var cannons = LoadoutList<CannonList>(loadoutPanel, "CannonList");
+        var missiles = LoadoutList<MissileList>(loadoutPanel, "MissileList");
+        var bombs = LoadoutList<BombList>(loadoutPanel, "BombList");
+        Add<LoadoutTitleText>(Localized(loadoutPanel, "Name", bold: true).gameObject);
+        Add<UnifiedLoadoutTypeImage>(Image(loadoutPanel, "TypeIcon").gameObject);
+        Add<UnifiedLoadoutTypeText>(Localized(loadoutPanel, "Type").gameObject);
+        Add<LoadoutDescriptionText>(Localized(loadoutPanel, "Description").gameObject);
+        Add<RoundTypeImage>(Image(loadoutPanel, "RoundIcon").gameObject);
+        Add<RoundTypeText>(Localized(loadoutPanel, "Round").gameObject);
+        Add<UnifiedLoadoutImage>(Image(loadoutPanel, "Image").gameObject, "_large", true);
+        var price = Image(loadoutPanel, "Price", "Coin").gameObject;
+        Label(price, "Text");
+        Add<LoadoutPriceText>(price);
+        // The bar "prefab" is a hidden template in the scene, as its upgrade button points at the
+        // scene's upgrade panel.
+        var bars = UI("Bars", loadoutPanel);
+        Add<LoadoutBars>(bars, "_barPrefab", Inactive(LoadoutBar(bars, upgradePanel)));
+        var choose = Button(loadoutPanel, "Choose", (MultiLanguageText)null);
+        Add<ChooseLoadoutButton>(choose,
+            "_purchasePanel", purchasePanel,
+            "_purchaseText", Words("Buy", "Buy", "شراء"),
+            "_selectText", Words("Equip", "Equip", "تجهيز"),
+            "_equipSound", Sound(UI("EquipSound", choose), "Equip"),
+            "_buttonSound", Sound(UI("ButtonSound", choose), "ButtonClick"));
+        Add<LoadoutPanel>(loadoutPanel);
+
+        // The saved drone and its slots: one to three by its MaxWeapons; the add-slot button
+        // upgrades that (the drone is the default one: the hangar has no drone list).
+        var drone = Asset<DroneData>("Data/Hangar/Drones/Sparrow");
+        var droneImage = Image(mainPanel, "Drone").gameObject;
+        Loaded<DroneImage>(droneImage, "DisplayType", DisplayType.Selected, "_large", true);
+        Loaded<DroneText>(Label(droneImage, "Name", bold: true).gameObject, "DisplayType", DisplayType.Selected);
+        Loaded<UpgradableText>(Stat(droneImage, "Slots", Words("SlotsCaption", "Weapon slots", "فتحات الأسلحة")), "_upgradable", drone.MaxWeapons);
+        var slots = UI("Slots", mainPanel);
+        var cannon = Slot<CannonImage, CannonText, CannonTypeText>(slots, "Cannon", LoadoutListType.Cannon);
+        var missile = Slot<MissileImage, MissileText, MissileTypeText>(slots, "Missile", LoadoutListType.Missile);
+        var bomb = Slot<BombImage, BombText, BombTypeText>(slots, "Bomb", LoadoutListType.Bomb);
+        var addSlot = Button(slots, "AddSlot", Words("AddSlot", "Add slot", "أضف فتحة"));
+        Loaded<UpgradablePriceText>(Label(addSlot, "Price").gameObject, "_upgradable", drone.MaxWeapons);
+        Add<UpgradeButton>(addSlot, "_loadoutType", drone, "_upgradable", drone.MaxWeapons, "_upgradePurchasePanel", upgradePanel);
+        Add<WeaponConstrainer>(slots, "_cannon", cannon, "_missile", missile, "_bomb", bomb, "_purchaseButton", addSlot.transform);
+
         return Add<HangarPanel>(panel,
             "_mainPanel", mainPanel.transform,
-            "_loadoutPanel", loadoutPanel,
-            "_cannonList", Add<CannonList>(Inactive(UI("CannonList", loadoutPanel.gameObject))),
-            "_missileList", Add<MissileList>(Inactive(UI("MissileList", loadoutPanel.gameObject))),
-            "_bombList", Add<BombList>(Inactive(UI("BombList", loadoutPanel.gameObject))));
+            "_loadoutPanel", loadoutPanel.GetComponent<LoadoutPanel>(),
+            "_cannonList", cannons,
+            "_missileList", missiles,
+            "_bombList", bombs);
+    }
+
+    // A graphic that shows the save at once (UILoader loads it) and then follows its events.
+    private static T Loaded<T>(GameObject go, params object[] fields) where T : Component
+    {
+        var graphic = Add<T>(go, fields);
+        Add<UILoader>(go);
+        return graphic;
+    }
+
+    // A weapon slot of the main panel: the equipped weapon's image, name and type; tapping it opens its list.
+    private static Transform Slot<TImage, TText, TType>(GameObject slots, string name, LoadoutListType type)
+        where TImage : LoadoutImage where TText : LoadoutText where TType : LoadoutTypeText
+    {
+        var slot = Button(slots, name, "Slot");
+        Loaded<TImage>(Image(slot, "Image").gameObject, "DisplayType", DisplayType.Selected);
+        Loaded<TText>(Label(slot, "Name").gameObject, "DisplayType", DisplayType.Selected);
+        Loaded<TType>(Localized(slot, "Type").gameObject, "DisplayType", DisplayType.Selected);
+        Add<LoadoutListButton>(slot, "_loadoutType", type);
+        return slot.transform;
+    }
+
+    // A list: its buttons (one per loadout, by price) in a scrolled content, and the arrows that step
+    // through them (a tap) or scroll the view (held).
+    private static T LoadoutList<T>(GameObject loadoutPanel, string name) where T : LoadoutList
+    {
+        var list = Inactive(UI(name, loadoutPanel));
+        var scroll = Add<ScrollRect>(UI("Scroll", list));
+        var content = UI("Content", scroll.gameObject);
+        scroll.content = content.GetComponent<RectTransform>();
+        var snap = Add<ScrollSnap>(list);
+        foreach (var direction in new[] { Direction.Left, Direction.Right })
+        {
+            var arrow = Button(list, direction.ToString(), "Arrow" + direction);
+            Add<LoadoutArrowButton>(arrow, "_direction", direction, "_scrollSnap", snap);
+            Add<ArrowButton>(arrow, "_direction", direction, "_scrollRect", scroll);
+        }
+        return Add<T>(list, "_buttonPrefab", _loadoutButtonPrefab, "_content", content.transform);
+    }
+
+    // One upgradable of the displayed loadout: its icon, name, level bar (its back's width scales
+    // with the upgradable's range) and the upgrade button.
+    private static GameObject LoadoutBar(GameObject bars, UpgradePurchasePanel upgradePanel)
+    {
+        var bar = UI("Bar", bars);
+        var icon = Image(bar, "Icon");
+        var name = Localized(bar, "Name");
+        var back = Image(bar, "Back", "BarBack");
+        back.GetComponent<RectTransform>().sizeDelta = new Vector2(200f, 24f);
+        var upgrade = Add<UpgradeButton>(Button(bar, "Upgrade"), "_upgradePurchasePanel", upgradePanel);
+        Add<LoadoutBar>(bar, "Icon", icon, "NameText", name, "FillBar", Bar(back.gameObject, "Fill", "BarFill"), "FillBarBack", back, "UpgradeButton", upgrade);
+        return bar;
+    }
+
+    // The loadout bought with the choose button: PurchasePanel finds its parts by order (background,
+    // coin and loadout images; name and price texts; cancel and accept buttons).
+    private static PurchasePanel PurchasePanel(GameObject hangar)
+    {
+        var panel = Inactive(Image(hangar, "PurchasePanel", "PurchaseBackground").gameObject);
+        Label(panel, "Name", bold: true);
+        Label(Image(panel, "Price", "Coin").gameObject, "Text");
+        Image(panel, "LoadoutImage");
+        Button(panel, "Cancel", Words("Cancel", "Cancel", "إلغاء"));
+        Button(panel, "Accept", Words("Buy", "Buy", "شراء"));
+        return Add<PurchasePanel>(panel,
+            "_purchaseSound", Sound(UI("PurchaseSound", panel), "Purchase", 1f),
+            "_insufficientFundsPanel", InsufficientFunds(panel));
+    }
+
+    // An upgrade of one upgradable: now and next values and bars, the price, then the animation.
+    private static UpgradePurchasePanel UpgradePanel(GameObject hangar)
+    {
+        var panel = Inactive(Image(hangar, "UpgradePanel", "PurchaseBackground").gameObject);
+        var fields = new object[]
+        {
+            "_upgradableImage", Image(panel, "Icon"),
+            "_upgradableNameText", Localized(panel, "Upgradable", bold: true),
+            "_loadoutImage", Image(panel, "LoadoutImage"),
+            "_nameText", Label(panel, "Name"),
+            "_prevText", Label(panel, "Now"),
+            "_prevBar", Bar(panel, "NowBar", "BarFill"),
+            "_nextText", Label(panel, "Next"),
+            "_nextBar", Bar(panel, "NextBar", "BarNext"),
+            "_priceText", Label(Image(panel, "Price", "Coin").gameObject, "Text"),
+        };
+        // Cancel first, accept second: the panel takes its buttons by order.
+        Button(panel, "Cancel", Words("Cancel", "Cancel", "إلغاء"));
+        Button(panel, "Accept", Words("Upgrade", "Upgrade", "طوّر"));
+        var background = Inactive(Image(panel, "AnimationBackground", "UpgradeAnimationBackground").gameObject);
+        var animation = Inactive(UI("Animation", panel));
+        var upgradePanel = Add<UpgradePurchasePanel>(panel, fields);
+        Set(upgradePanel,
+            "_insufficientFundsPanel", InsufficientFunds(panel),
+            "_upgradeAnimationBackground", background.transform,
+            "_upgradeAnimationPanel", animation.transform,
+            "_upgradableAnimationImage", Image(animation, "Icon"),
+            "_upgradableAnimationNameText", Localized(animation, "Upgradable", bold: true),
+            "_animationPrevText", Label(animation, "Now"),
+            "_animationNextText", Label(animation, "Next"),
+            "_nextAnimationBar", Bar(animation, "NextBar", "BarNext"),
+            "_whiteAnimationBar", Bar(animation, "WhiteBar", "BarWhite"),
+            "_prevAnimationBar", Bar(animation, "NowBar", "BarFill"),
+            "_purchaseSound", Sound(UI("PurchaseSound", panel), "Purchase", 1f),
+            "_screwSound", Sound(UI("ScrewSound", panel), "Screw"),
+            "_hammerSound", Sound(UI("HammerSound", panel), "Hammer"));
+        return upgradePanel;
+    }
+
+    private static Transform InsufficientFunds(GameObject panel)
+    {
+        var funds = Inactive(Image(panel, "InsufficientFunds", "InsufficientFundsBackground").gameObject);
+        Localized(funds, "Text", Words("InsufficientFunds", "Not enough money", "لا يكفي المال"));
+        Add<ClosePanelButton>(Button(funds, "Close"), "_panel", funds.transform);
+        return funds.transform;
     }
 
     private static TabbedPanel Profile(GameObject canvas, EditNamePanel editNamePanel, out GameObject screenshotPanel)
