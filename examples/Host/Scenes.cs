@@ -13,14 +13,20 @@ public static class Scenes
 
         HangarMenuScene.RegisterPrefabs();
         Units.RegisterPrefabs();
+        MissionObjectives.Register();
         foreach (var mission in new[] { "Mission1", "Mission2", "Mission3" }) RegisterVoiceDialogue(mission);
 
         EngineHost.RegisterScene("MainMenu", MainMenuScene.Build);     // build index 0
         EngineHost.RegisterScene("HangarMenu", HangarMenuScene.Build);
         EngineHost.RegisterScene("TpsLevel", TpsLevelScene.Build);
 
-        // The mission scenes named by the missions' SceneName (Level1nn, Level1, Level2, Level3)
-        // are registered here, after TpsLevel (the intro flight).
+        // The mission scenes named by the missions' SceneName (Level1nn, Level1, Level2, Level3),
+        // after TpsLevel (the intro flight). The drone's Loaders fill these resources' capacities
+        // before their Awake fills the ammo.
+        EngineHost.SetExecutionOrder(typeof(UAVRocketResource), 1);
+        EngineHost.SetExecutionOrder(typeof(UAVBombResource), 1);
+        EngineHost.SetExecutionOrder(typeof(UAVFlareResource), 1);
+        MissionScene.RegisterScenes();
     }
 
     // A mission's radio lines (MissionData.VoiceDialogPrefab, instantiated by TPSManager): each line's

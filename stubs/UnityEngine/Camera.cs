@@ -14,6 +14,11 @@ namespace UnityEngine
 
         public float aspect => Screen.height > 0 ? (float)Screen.width / Screen.height : 1f;
 
+        // What the screen shows of it: its field of view and its background colour.
+        internal override string Describe() => enabled
+            ? string.Format(System.Globalization.CultureInfo.InvariantCulture, "camera fov {0:0.#}, background ({1:0.00}, {2:0.00}, {3:0.00})", fieldOfView, backgroundColor.r, backgroundColor.g, backgroundColor.b)
+            : null;
+
         private float TanHalfFov => (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 
         // From the near plane through the screen point.

@@ -57,6 +57,11 @@ namespace UnityEngine
             }
             set => sharedMaterial = value;
         }
+
+        // What the screen shows of it: its material, its shader unless the standard one, a colour but white.
+        internal override string Describe() => enabled && _shared
+            ? "material " + _shared.name + (_shared.shader && _shared.shader.name != "Standard" ? ", shader " + _shared.shader.name : "") + UI.Graphic.ColorPart(_shared.color)
+            : null;
     }
 
     public class MeshRenderer : Renderer { }
@@ -103,6 +108,9 @@ namespace UnityEngine
         {
             foreach (ParticleSystem system in GetComponentsInChildren<ParticleSystem>(true)) system.isPlaying = false;
         }
+
+        // What the screen shows of it: whether it plays.
+        internal override string Describe() => isPlaying ? "particles playing" : null;
     }
 
     public class AnimationClip : Object
@@ -123,10 +131,21 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => _bools[name] = value;
         public bool GetBool(string name) => _bools.TryGetValue(name, out bool value) && value;
+
+        // What the screen shows of it: the poses that are on (the parameters set true).
+        internal override string Describe()
+        {
+            var on = new List<string>();
+            foreach (var pair in _bools) if (pair.Value) on.Add(pair.Key);
+            return enabled && on.Count > 0 ? "pose " + string.Join(", ", on) : null;
+        }
     }
 }
 
 namespace UnityStandardAssets.ImageEffects
 {
-    public class NoiseAndScratches : UnityEngine.Behaviour { }
+    public class NoiseAndScratches : UnityEngine.Behaviour
+    {
+        internal override string Describe() => enabled ? "noise and scratches" : null;
+    }
 }

@@ -1,0 +1,246 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The drone's aim, weapons, flares and thermal vision in the mission scenes: the tutorial's on a
+// first play (its loadout at the top level: Vulcan, Talon, Mk82, four flares), Mission1's from the
+// hangar with the saved drone and bomb. The missions' units and objectives are swapped for the
+// scenes' test targets: an enemy truck (80 health) and building (200) near the centre, and a rocket
+// soldier.
+public class MissionWeaponsTests : GameTest
+{
+    private const string Camera = "DronePivot/Drone/ShakingPivot/MainCamera";
+
+    [Fact]
+    public void AFingerDragsTheCameraCentreWithInertiaInsideTheLevel()
+    {
+        Tutorial();
+        var center = Find("CameraCenter").transform;
+        var start = center.position;
+        Do("touch 960 540");
+        Do("drag 1060 540");
+        Do("wait 1");
+        Do("lift");
+        var lifted = center.position;
+        Do("wait 1");
+        Assert.True(Vector3.Dot(lifted - start, MainCamera.Camera.transform.right) > 20f, "the drag did not move the aim right");
+        Assert.True(Vector3.Distance(lifted, center.position) > 5f, "the aim did not glide on after the finger lifted");
+        Assert.True(ScreenOffset(center.position).magnitude < 1f, "the camera does not look at the camera centre");
+
+        Do("touch 960 540");
+        Do("drag 960 640");
+        Do("wait 12");
+        Do("lift");
+        Assert.InRange(Vector3.Distance(Find("LevelCenter").transform.position, center.position), 200f, 250f);
+    }
+
+    [Fact]
+    public void TheDroneCarriesItsSavedSlotsAndTheButtonsZoomToTheChosenWeapon()
+    {
+        Mission1(",\"Upgradable.Sparrow_MaxWeapons\":1");
+        var buttons = Screen("Canvas/Weapons");
+        Assert.Contains("Cannon  [sprite CannonButton; button]", buttons);
+        Assert.Contains("Missiles  [sprite MissilesButton; button]", buttons);
+        Assert.Contains("Bombs  [sprite BombsButton; button (not interactable)]", buttons);
+        Assert.Contains("[camera fov 8,", Screen(Camera));
+
+        Assert.Null(Do("click Canvas/Weapons/Missiles"));
+        Do("wait 1");
+        Assert.Contains("[camera fov 12,", Screen(Camera));
+        Assert.Equal(1f, InertiaJoystick.Instance.Strength);
+        Assert.NotNull(Do("click Canvas/Weapons/Bombs"));
+        Assert.Null(Do("click Canvas/Weapons/Cannon"));
+        Do("wait 1");
+        Assert.Contains("[camera fov 8,", Screen(Camera));
+        Assert.Equal(0.5f, InertiaJoystick.Instance.Strength);
+    }
+
+    [Fact]
+    public void HeldFireShootsUnderTheCrosshairUntilTheCannonOverheats()
+    {
+        Tutorial();
+        var building = Unit("Building");
+        var hits = new List<float>();
+        building.Health.OnTakeDamage += hits.Add;
+        AimAt(building.Body.position);
+        Do("press Canvas/Fire");
+        Do("wait 0.5");
+        Assert.Contains("LineRenderedBullet(Clone)  [material LineRenderedBullet", Screen());
+        Assert.Contains("Particles", Screen(Camera + "/Weapons/Cannon/MuzzleFlash"));
+        // The Vulcan at its top level: about 10 rounds a second of 12 damage, on the building's 200.
+        Assert.InRange(hits.Count, 4, 7);
+        Assert.All(hits, share => Assert.Equal(12f / 200f, share, 4));
+        Do("wait 1.5");
+        Assert.Contains("BulletHitParticles(Clone)", Screen());
+
+        // Continuous fire heats it past its level (6 at the top) and locks it until it has cooled.
+        Do("wait 38");
+        Assert.DoesNotContain("Particles", Screen(Camera + "/Weapons/Cannon/MuzzleFlash"));
+        Do("wait 3.5");
+        Assert.DoesNotContain("BulletHitParticles(Clone)", Screen());
+        Do("release Canvas/Fire");
+        Do("wait 16");
+        Do("press Canvas/Fire");
+        Do("wait 0.5");
+        Assert.Contains("BulletHitParticles(Clone)", Screen());
+    }
+
+    [Fact]
+    public void TheClawMissileBurstsOntoTheLockedTargets()
+    {
+        Tutorial();
+        var truck = Unit("Truck");
+        var building = Unit("Building");
+        var hits = new List<string>();
+        truck.Health.OnTakeDamage += share => hits.Add("truck " + share);
+        building.Health.OnTakeDamage += share => hits.Add("building " + share);
+        Assert.Null(Do("click Canvas/Weapons/Missiles"));
+        Do("wait 1");
+        AimAt((truck.Body.position + building.Body.position) / 2f);
+        Assert.True(truck.Locked && building.Locked, "the two enemies in the small camera's view are not locked");
+        var ammo = UAVRocketLauncher.Instance.Resource;
+        Assert.Equal(2, ammo.Ammo);
+
+        Assert.Equal("HardpointRight", FireFrom());
+        Assert.Equal(1, ammo.Ammo);
+        Do("wait 2");
+        Assert.Equal(2, Screen().Split('\n').Count(line => line == "UAVHomingMissile(Clone)"));
+        // The Talon at its top level does 75 damage to each.
+        Assert.Equal(new[] { "building 0.375", "truck 0.9375" }, hits.OrderBy(hit => hit));
+        Do("wait 0.5");
+        Assert.Equal(2, ammo.Ammo);
+        Assert.Equal("HardpointLeft", FireFrom());
+    }
+
+    [Theory]
+    // Each bomb's damage at level 0, on the truck's 80 health.
+    [InlineData("Mk82", 150f, "Crater  [material Crater")]
+    [InlineData("Skyburst", 120f, "Blast3  [material Fire")]
+    [InlineData("Pulse", 0f, "Sparks  [particles playing]")]
+    [InlineData("Minelayer", 100f, "Mine(Clone)")]
+    [InlineData("Napalm", 90f, "FlameArea(Clone)")]
+    [InlineData("Smokescreen", 60f, "SmokeArea(Clone)")]
+    public void FireDropsTheEquippedBombOntoTheCrosshair(string bomb, float damage, string shows)
+    {
+        Mission1(",\"Upgradable.Sparrow_MaxWeapons\":2", ",\"SavedBomb\":\"" + bomb + "\"");
+        var truck = Unit("Truck");
+        var hits = new List<float>();
+        var stunned = false;
+        truck.Health.OnTakeDamage += hits.Add;
+        truck.GetComponent<UnitAI>().OnStun += () => stunned = true;
+        Assert.Null(Do("click Canvas/Weapons/Bombs"));
+        Do("wait 1");
+        AimAt(truck.Body.position);
+        Do("click Canvas/Fire");
+        Do("wait 2.5");
+        Assert.Contains(shows, Screen());
+        Assert.Equal(damage / 80f, hits.FirstOrDefault(), 4);
+        Assert.Equal(bomb == "Pulse", stunned);
+    }
+
+    [Fact]
+    public void ATapOnAnEnemyMissileLaunchesAFlareThatDefusesIt()
+    {
+        Tutorial();
+        var flares = Find("DronePivot/Drone/Flares").GetComponent<UAVFlareResource>();
+        Assert.Equal(4, flares.Ammo);
+        // The launcher is marked from the start, its missile once it flies.
+        for (var i = 0; i < 30 && Markers().Count < 2; i++) Do("wait 0.5");
+        Do("wait 1");
+        var missile = Object.FindObjectsOfType<EnemyMissile>().Single();
+        Do("touch " + Markers()[1]);
+        Do("lift");
+        Assert.Equal(3, flares.Ammo);
+        Assert.Contains("Flare(Clone)", Screen());
+        Do("wait 2");
+        Assert.True(missile.BeenDefused && missile.HasExploded, "the flare did not defuse the missile");
+        Assert.Single(Markers());
+    }
+
+    [Fact]
+    public void TheThermalButtonSwapsEveryViewAndTheSkyAndBack()
+    {
+        Tutorial();
+        AimAt(Unit("Truck").Body.position);
+        Do("press Canvas/Fire");
+        Do("wait 1.5");
+        Do("release Canvas/Fire");
+
+        Assert.Null(Do("click Canvas/Thermal"));
+        Assert.Contains("shader QuavitraShader/ThermalVisionTerrainShader", Screen("Ground"));
+        Assert.Contains("background (0.15, 0.15, 0.15)", Screen(Camera));
+        Assert.Contains("shader QuavitraShader/ThermalVisionUnitShader", Screen("Units/Building"));
+        Assert.Contains("shader QuavitraShader/ThermalVisionInfantryShader", Screen("Units/RocketSoldier"));
+        Assert.Contains("shader QuavitraShader/ThermalVisionEnvironmentShader", Screen("Units/Truck"));
+        Assert.Contains("shader QuavitraShader/ThermalVisionSmokeShader", Screen().Split('\n').First(line => line.StartsWith("BulletHitParticles")));
+
+        Assert.Null(Do("click Canvas/Thermal"));
+        Assert.Contains("Ground  [material Level1nnGround, color", Screen("Ground"));
+        Assert.Contains("background (0.55, 0.70, 0.85)", Screen(Camera));
+        // The dead truck stays dark.
+        Assert.Contains("Body  [material Truck, color (0.09, 0.08, 0.06", Screen("Units/Truck"));
+    }
+
+    // A first play goes from the main menu's start straight into the tutorial's scene.
+    private static void Tutorial()
+    {
+        TestTargets("Level1nn");
+        Do("click Canvas/Start");
+        Do("wait 1");
+        Assert.Equal("Level1nn", Do("scene"));
+    }
+
+    // From the hangar through the intro flight into Mission1, with these saved ints and strings.
+    private void Mission1(string ints = "", string strings = "")
+    {
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0" + ints + "},\"strings\":{\"MissionName\":\"Mission1\"" + strings + "}}");
+        Restart();
+        TestTargets("Level1");
+        Do("click Canvas/Start");
+        Do("click Canvas/Tabs/Missions");
+        Do("click Canvas/MissionsPanel/Map/Mission1");
+        Do("click Canvas/Tabs/Start");
+        Do("click Canvas/Tabs/Start");
+        Do("wait 3.5");
+        Do("click Canvas/Skip");
+        Do("wait 2");
+        Assert.Equal("Level1", Do("scene"));
+    }
+
+    private static void TestTargets(string scene) => MissionScene.Register(scene, MissionScene.TestTargets, parts => { });
+
+    private static Unit Unit(string name) => Object.FindObjectsOfType<Unit>().First(unit => unit.name == name);
+
+    private static Vector2 ScreenOffset(Vector3 point) => MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
+
+    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it.
+    private static void AimAt(Vector3 point)
+    {
+        for (var i = 0; i < 30 && ScreenOffset(point).magnitude > 12f; i++)
+        {
+            var offset = ScreenOffset(point);
+            var push = offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
+            Do("touch 960 540");
+            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
+            Do("wait 0.1");
+            Do("lift");
+            Do("wait 0.5");
+        }
+    }
+
+    // The screen points of the missile canvas's markers, as their labels show them.
+    private static List<string> Markers() =>
+        Screen("MissileCanvas").Split('\n').Where(line => line.Contains("At  [text")).Select(line => line.Split('"')[1]).ToList();
+
+    // A tap on fire, and the launcher's hardpoint the new missile leaves from (seen before the next
+    // frame moves it, where the hardpoints were before the shot shook the camera).
+    private static string FireFrom()
+    {
+        var points = UAVRocketLauncher.Instance.transform.Cast<Transform>().ToDictionary(point => point.name, point => point.position);
+        EngineHost.Click("Canvas/Fire");
+        var missile = Object.FindObjectsOfType<ClawMissile>().Single(claw => !claw.HasExploded).transform.position;
+        return points.Single(point => point.Value == missile).Key;
+    }
+}
