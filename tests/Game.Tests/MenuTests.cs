@@ -42,9 +42,9 @@ public class MenuTests : GameTest
         void AssertTab(string open, string closed, string startText)
         {
             var tabs = Screen("Canvas/Tabs");
-            Assert.Contains($"{open}  [sprite TabActive; button]\n    Text  [text \"{open}\"]", tabs);
+            Assert.Contains($"{open}  [sprite TabActive; button; pose Active]\n    Text  [text \"{open}\"]", tabs);
             Assert.Contains($"{closed}  [sprite TabInactive; button]\n    Text  [text \"{closed}\", color (0.67, 0.67, 0.67, 0.67)]", tabs);
-            Assert.Contains($"Start  [sprite StartButton; button]\n    Text  [text \"{startText}\"]", tabs);
+            Assert.Contains($"Start  [sprite StartButton; button; pose StartButton]\n    Text  [text \"{startText}\"]", tabs);
             Assert.True(Find($"Canvas/{open}Panel").activeSelf && !Find($"Canvas/{closed}Panel").activeSelf);
         }
         ToHangar();
@@ -103,7 +103,7 @@ public class MenuTests : GameTest
     {
         Save(("MissionName", "Mission2"));
         ToHangar();
-        Assert.Contains("Start  [sprite StartButton, color (1.00, 0.00, 0.00, 1.00); button]", Screen("Canvas/Tabs"));
+        Assert.Contains("Start  [sprite StartButton, color (1.00, 0.00, 0.00, 1.00); button; pose StartButton]", Screen("Canvas/Tabs"));
         Assert.True(Find("Canvas/MissionsPanel/Details/LockImage").activeSelf);
         Do("click Canvas/Tabs/Start");
         Do("click Canvas/MissionsPanel/Details/Play");
@@ -111,7 +111,7 @@ public class MenuTests : GameTest
         Assert.False(Find("LoadingCanvas/LoadingPanel").activeSelf);
 
         Do("click Canvas/MissionsPanel/Map/Tutorial");
-        Assert.Contains("Start  [sprite StartButton; button]", Screen("Canvas/Tabs"));
+        Assert.Contains("Start  [sprite StartButton; button; pose StartButton]", Screen("Canvas/Tabs"));
         Do("click Canvas/Tabs/Start");
         Assert.True(Find("Canvas/HangarPanel").activeSelf);
         AssertLoads("Canvas/Tabs/Start", "Level1nn");

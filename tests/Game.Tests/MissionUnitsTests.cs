@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The mission scenes' enemy units, and the damage they do to the drone.
+public class MissionUnitsTests : GameTest
+{
+    private const string Camera = "DronePivot/Drone/ShakingPivot/MainCamera";
+
+    [Fact]
+    public void EnemiesMoveFireAndDieWithTheirDeathViews()
+    {
+        Do("click Canvas/Start");
+        Do("wait 1");
+        Assert.Equal("Level1nn", Do("scene"));
+        var patrol = Find("Units/Patrol").transform;
+        var start = patrol.position;
+        var seen = new HashSet<string>();
+        for (var i = 0; i < 100; i++)
+        {
+            Do("wait 0.1");
+            seen.UnionWith(Screen().Split('\n'));
+        }
+        // The patrol walks its path at 4 m/s; the soldier's tracers, the tank's rounds and, after the
+        // launcher's delay, a rocket fly at the drone.
+        Assert.InRange(Vector3.Distance(start, patrol.position), 39f, 41f);
+        foreach (var round in new[] { "LineRenderedBullet(Clone)", "TankRound(Clone)", "EnemyMissile(Clone)" })
+            Assert.Contains(seen, line => line.StartsWith(round));
+
+        AimAt(Find("Units/Infantry/Body").transform.position);
+        Do("press Canvas/Fire");
+        Do("wait 0.5");
+        Do("release Canvas/Fire");
+        Assert.Contains("Body  [material Infantry, color (0.09, 0.08, 0.06, 1.00); pose Death]", Screen("Units/Infantry"));
+        Do("wait 4");
+        Assert.Equal("no object at Units/Infantry", Screen("Units/Infantry"));
+    }
+
+    [Fact]
+    public void EnemyHitsWearTheDroneDownUntilItDiesAndTheMissionIsDecided()
+    {
+        // Mission1 with the Sparrow's armour at its second level (125).
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Upgradable.Sparrow_Armor\":1},\"strings\":{\"MissionName\":\"Mission1\"}}");
+        Restart();
+        foreach (var tap in new[] { "Start", "Tabs/Missions", "MissionsPanel/Map/Mission1", "Tabs/Start", "Tabs/Start" }) Do("click Canvas/" + tap);
+        Do("wait 3.5");
+        Do("click Canvas/Skip");
+        Do("wait 2");
+        Assert.Equal("Level1", Do("scene"));
+        var shares = new List<float>();
+        UAV.Instance.Health.OnTakeDamage += shares.Add;
+        for (var i = 0; i < 30 && shares.Count == 0; i++) Do("wait 0.1");
+        // Each hit jitters the camera and shakes its pivot; a soldier's round takes 1 of the 125.
+        Assert.Contains("noise and scratches", Screen(Camera));
+        Do("wait 0.1");
+        Assert.NotEqual(Vector3.zero, Find("DronePivot/Drone/ShakingPivot").transform.localPosition);
+        for (var i = 0; i < 120 && shares.Sum() < 1f; i++) Do("wait 1");
+        Assert.Contains(shares, share => Mathf.Abs(share - 1f / 125f) < 1e-4f);
+
+        // At zero the drone dies, the noise stays, and the objective manager decides by the main objectives.
+        Do("wait 2");
+        Assert.Contains("noise and scratches", Screen(Camera));
+        var done = ObjectiveManager.Instance.MainObjectives.All(objective => objective.IsComplete || objective.HasPassed);
+        Assert.Contains(done ? "MissionComplete" : "MissionFailed", Screen("Canvas"));
+    }
+
+    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it.
+    private static void AimAt(Vector3 point)
+    {
+        for (var i = 0; i < 30; i++)
+        {
+            Vector2 offset = MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
+            if (offset.magnitude < 12f) return;
+            var push = offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
+            Do("touch 960 540");
+            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
+            Do("wait 0.1");
+            Do("lift");
+            Do("wait 0.5");
+        }
+    }
+}
