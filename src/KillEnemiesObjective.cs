@@ -11,10 +11,10 @@ public class KillEnemiesObjective : Objective
 	{
 		get
 		{
-			if (base.Description == null || base.Description.Length == 0)
+			if (base.Description == LanguageManager.GetText(ObjectiveData.Description))
 			{
-				// The text is built once with KillLimit filled in and cached through the base
-				// setter.
+				// The base caches the unformatted text; it is replaced once with KillLimit filled
+				// in, through the base setter.
 				Description = LanguageManager.GetText(ObjectiveData.Description, KillLimit);
 			}
 			return base.Description;

@@ -21,7 +21,7 @@ public class KillEnemiesWithWeaponTypeObjective : Objective, IProgressable
 	{
 		get
 		{
-			if (base.Description == null || base.Description.Length == 0)
+			if (base.Description == LanguageManager.GetText(ObjectiveData.Description))
 			{
 				Description = LanguageManager.GetText(ObjectiveData.Description, _killAmount);
 			}

@@ -1,0 +1,198 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The missions' objectives, their menu and the target tracker; the mission's end with its pay and
+// save; the tutorial of a first play; and the objective manager's rules where no job test reaches.
+public class MissionObjectivesTests : GameTest
+{
+    [Fact]
+    public void ObjectivesFollowTheirRulesInTheMenuAndTheTracker()
+    {
+        Enter("Mission3");
+        Assert.Null(Do("click Canvas/Objectives"));
+        var menu = Menu();
+        Assert.Equal(new[] { "Main objectives", "Shoot down the gunship", "Protect the outpost until time runs out",
+            "Optional objectives", "Destroy 3 enemies with Mk82 bombs", "Stop the truck before it escapes" }, menu.Select(row => row.Text));
+        Assert.Equal("0/3", menu[4].Progress);
+        // The outpost is tracked, the escaping truck is a boss; then the gunship arrives as the boss.
+        Assert.Equal(new[] { "TargetMarker", "BossMarker" }, Markers());
+        Do("wait 6");
+        Assert.Equal(new[] { "TargetMarker", "BossMarker", "BossMarker" }, Markers());
+
+        // The truck reaches its exit: stopping it fails and its marker goes; the hold counts on.
+        Do("wait 6");
+        menu = Menu();
+        Assert.Equal("Failed", menu[5].Mark);
+        Assert.Equal("", menu[2].Mark);
+        Assert.Equal("13/60", menu[2].Progress);
+        Assert.Equal(new[] { "TargetMarker", "BossMarker" }, Markers());
+        Assert.Contains("Canvas/MissionFailed is not active", Screen("Canvas/MissionFailed"));
+    }
+
+    [Fact]
+    public void TheMissionEndPaysSavesAndTheHangarShowsIt()
+    {
+        Enter("Mission2");
+        // One of the ambush squad falls to the cannon; the convoy's arrival completes the mission.
+        var ambush = Find("Units/Ambush1").GetComponent<Unit>();
+        AimAt(ambush.Body.position);
+        Do("press Canvas/Fire");
+        for (var i = 0; i < 20 && ambush; i++) Do("wait 0.25");
+        Do("release Canvas/Fire");
+        for (var i = 0; i < 40 && !Find("Canvas/MissionComplete").activeSelf; i++) Do("wait 1");
+        Do("wait 2");
+        // 800 and 350 for the mission, the escort, the surviving truck (unfailable) and the heal
+        // (optional, completed); the ambush (1/3) pays nothing. 550 experience at 100 a level: 5 levels, 50 left.
+        Assert.Contains("Money  [text \"1,300\"]\n  ExperienceBar  [sprite ExperienceFill, fill 0.06]\n  Level  [text \"Level 6\"]", Screen("Canvas/MissionComplete"));
+        var prefs = File.ReadAllText(PrefsFile);
+        foreach (var saved in new[] { "\"Money\": 1300", "\"Level\": 6", "\"Experience\": 50", "\"TotalKilled\": 1",
+            "\"Mission.Mission2\": 2", "\"Mission.Mission3\": 1", "\"Objective.Mission2_EscortConvoy\": 1" })
+            Assert.Contains(saved, prefs);
+        Assert.DoesNotContain("Mission2_KillAmbush", prefs);
+        Assert.Matches("\"WeaponUseTime.Vulcan\": [2-4][0-9]\\.", prefs);
+
+        Assert.Null(Do("click Canvas/MissionComplete/Hangar"));
+        Do("wait 1");
+        Assert.Equal("HangarMenu", Do("scene"));
+        Assert.Contains("Icon  [sprite EscortCompletedMedium]\n  RoadToMission3  [sprite Road]\n  Mission3  [button]\n    Icon  [sprite AssaultPlayableHard]", Screen("Canvas/MissionsPanel/Map"));
+        Assert.Equal(3, Screen("Canvas/MissionsPanel/Details/Objectives").Split('\n').Count(line => line.Contains("Check  [sprite ObjectiveCompleted]")));
+        Do("click Canvas/TopBar/Profile");
+        Assert.Contains("Level  [text \"Level 6\"]", Screen("Canvas/ProfilePanel"));
+        Assert.Contains("FavoriteWeapon  [text \"Vulcan\"]", Screen("Canvas/ProfilePanel"));
+        Assert.Contains("Value  [text \"1\"]", Screen("Canvas/ProfilePanel/Kills"));
+    }
+
+    [Fact]
+    public void TheTutorialFliesItsLoadoutEndsOnceEachWeaponFiredAndLeadsOnToTheHangar()
+    {
+        Do("click Canvas/Start");
+        Do("wait 1");
+        Assert.Equal("Level1nn", Do("scene"));
+        // Three weapons (the Sparrow has one slot) of the tutorial's loadout, every upgrade at the top.
+        Assert.Equal(new[] { "Vulcan", "Talon", "Mk82" }, UAV.Instance.Weapons.Select(weapon => weapon.WeaponData.Name));
+        Assert.All(UAV.Instance.Weapons.SelectMany(weapon => weapon.WeaponData.UpgradableList), upgradable => Assert.Equal(upgradable.MaxLevel, upgradable.CurrentLevel));
+        Assert.DoesNotContain("not interactable", Screen("Canvas/Weapons"));
+
+        Do("press Canvas/Fire");
+        Do("wait 0.3");
+        Do("release Canvas/Fire");
+        Do("click Canvas/Weapons/Missiles");
+        Do("click Canvas/Fire");
+        Assert.Contains("Canvas/MissionComplete is not active", Screen("Canvas/MissionComplete"));
+        Do("click Canvas/Weapons/Bombs");
+        Do("click Canvas/Fire");
+        Assert.Contains("Title  [text \"Mission complete\"]", Screen("Canvas/MissionComplete"));
+        Assert.Contains("\"Mission.Tutorial\": 2", File.ReadAllText(PrefsFile));
+
+        Assert.Null(Do("click Canvas/MissionComplete/Hangar"));
+        Do("wait 1");
+        Assert.Equal("HangarMenu", Do("scene"));
+        Restart();
+        Do("click Canvas/Start");
+        Do("wait 1");
+        Assert.Equal("HangarMenu", Do("scene"));
+    }
+
+    // A main or unfailable objective failing, or the drone falling first, fails the mission: the
+    // failed panel leads back to a hangar where nothing was paid or completed.
+    [Fact]
+    public void TheMissionFailsOnAFailedUnfailableObjectiveOrTheDronesDeath()
+    {
+        Enter("Mission2");
+        Find("Units/SupplyTruck").GetComponent<Unit>().TakeDamage(1000f, null);
+        Do("wait 5");
+        Assert.Contains("Title  [text \"Mission failed\"]", Screen("Canvas/MissionFailed"));
+        Assert.Null(Do("click Canvas/MissionFailed/Hangar"));
+        Do("wait 1");
+        Assert.Contains("Icon  [sprite MissionLocked,", Screen("Canvas/MissionsPanel/Map/Mission3"));
+        Assert.Contains("Money  [text \"0\"]", Screen("Canvas/TopBar"));
+
+        // Mission1's enemies bring the drone down long before its time limit.
+        Enter("Mission1");
+        var fell = false;
+        UAV.Instance.OnDeath += (delay, weapon) => fell = true;
+        for (var i = 0; i < 90 && !Find("Canvas/MissionFailed").activeSelf; i++) Do("wait 1");
+        Assert.True(fell, "the drone did not fall");
+        Assert.Contains("Title  [text \"Mission failed\"]", Screen("Canvas/MissionFailed"));
+        Assert.DoesNotContain("Mission.Mission1\": 2", File.ReadAllText(PrefsFile));
+    }
+
+    // Objective.Fail mended: an escorted truck shot after reaching the base stays completed.
+    [Fact]
+    public void AnEscortedUnitShotAfterItsArrivalStaysCompleted()
+    {
+        Enter("Mission2");
+        for (var i = 0; i < 40 && !Find("Canvas/MissionComplete").activeSelf; i++) Do("wait 1");
+        var truck = Find("Units/ConvoyTruck").GetComponent<Unit>();
+        AimAt(truck.Body.position);
+        Do("press Canvas/Fire");
+        for (var i = 0; i < 40 && truck; i++) Do("wait 0.25");
+        Do("release Canvas/Fire");
+        Assert.False(truck, "the truck was not destroyed");
+        Do("click Canvas/Objectives");
+        Assert.Equal("Complete", Menu()[1].Mark);
+        Assert.Contains("Canvas/MissionFailed is not active", Screen("Canvas/MissionFailed"));
+    }
+
+    // From the hangar through the intro flight into the mission's scene, the mission playable and selected.
+    private void Enter(string mission)
+    {
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Mission." + mission + "\":1},\"strings\":{\"MissionName\":\"" + mission + "\"}}");
+        Restart();
+        Do("click Canvas/Start");
+        Do("click Canvas/Tabs/Missions");
+        Do("click Canvas/MissionsPanel/Map/" + mission);
+        Do("click Canvas/Tabs/Start");
+        Do("click Canvas/Tabs/Start");
+        Do("wait 3.5");
+        Do("click Canvas/Skip");
+        Do("wait 2");
+        Assert.Equal(MissionScene(mission), Do("scene"));
+    }
+
+    private static string MissionScene(string mission) => Resources.Load<MissionData>("Data/Missions/" + mission).SceneName;
+
+    // The objective menu's rows as shown: a heading's or objective's text, its progress and its mark.
+    private static (string Text, string Progress, string Mark)[] Menu()
+    {
+        var rows = new List<(string Text, string Progress, string Mark)>();
+        foreach (var line in Screen("Canvas/ObjectivesPanel/List").Split('\n').Skip(1).Where(line => line.Trim().Length > 0))
+        {
+            var name = line.Trim().Split(' ')[0];
+            if (!line.StartsWith("    ")) { rows.Add(("", "", "")); continue; }
+            var row = rows[^1];
+            if (name == "Progress") row.Progress = Quoted(line);
+            else if (name == "Complete" || name == "Failed") row.Mark = name;
+            else row.Text = Quoted(line);
+            rows[^1] = row;
+        }
+        return rows.ToArray();
+    }
+
+    private static string Quoted(string shown) => shown.Contains('"') ? shown.Split('"')[1] : "";
+
+    private static string[] Markers() =>
+        Screen("Canvas/TargetTracker").Split('\n').Where(line => line.Contains("Marker(Clone)")).Select(line => line.Split('(')[0].Trim()).ToArray();
+
+    private static Vector2 ScreenOffset(Vector3 point) => MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
+
+    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it
+    // (a touchpad follows the finger's move, a joystick its offset, full at a pixel).
+    private static void AimAt(Vector3 point)
+    {
+        var touchpad = Object.FindObjectsOfType<TouchpadJoystick>().Length > 0;
+        for (var i = 0; i < 30 && ScreenOffset(point).magnitude > 12f; i++)
+        {
+            var offset = ScreenOffset(point);
+            var push = touchpad ? offset * 0.5f : offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
+            Do("touch 960 540");
+            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
+            Do("wait 0.1");
+            Do("lift");
+            Do("wait 0.5");
+        }
+    }
+}
