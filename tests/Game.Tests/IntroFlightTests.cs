@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,8 +32,7 @@ public class IntroFlightTests : GameTest
         Do("wait 0.5");
         Assert.Contains("Filter  [sprite Filter, color (0.00, 0.00, 0.00, 0.3", Screen("Canvas"));
         Do("wait 1");
-        // The mission's own scene is loaded, or asked for while it is not in the build yet.
-        Assert.True(Do("scene") == "Level1" || EngineHost.Log.Any(line => line.Contains("Scene 'Level1'")), string.Join("\n", EngineHost.Log));
+        Assert.Equal("Level1", Do("scene"));
     }
 
     private static float Yaw(Transform t) => t.eulerAngles.y > 180f ? t.eulerAngles.y - 360f : t.eulerAngles.y;

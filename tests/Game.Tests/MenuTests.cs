@@ -293,14 +293,12 @@ public class MenuTests : GameTest
         Do("wait 0.5");
     }
 
-    // The loading panel shows at the tap, and at the frame's end the scene loads (or is asked for,
-    // while it is not in the build yet).
+    // The loading panel shows at the tap, and at the frame's end the scene loads.
     private static void AssertLoads(string button, string scene)
     {
         Assert.Null(EngineHost.Click(button));
         Assert.True(Find("LoadingCanvas/LoadingPanel").activeSelf);
         EngineHost.Frame();
-        Assert.True(Do("scene") == scene || EngineHost.Log.Contains($"Error: Scene '{scene}' couldn't be loaded because it has not been added to the build settings."),
-            "did not load " + scene + ":\n" + string.Join("\n", EngineHost.Log));
+        Assert.Equal(scene, Do("scene"));
     }
 }
