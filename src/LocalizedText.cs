@@ -6,27 +6,14 @@ using UnityEngine;
 [RequireComponent(typeof(RTLTextMeshPro))]
 public class LocalizedText : MonoBehaviour
 {
-    private static AlphabetFontMatrix _fontMatrix;
-
     [SerializeField] private MultiLanguageText _multiLanguageText;
 
     private RTLTextMeshPro _text;
     private TMP_FontAsset _latinFont;
+    private AlphabetFontMatrix _fontMatrix;
     private LanguageManager _languageManager;
     private Action<Language> _onLanguageChange;
     private bool _initialized;
-
-    private static AlphabetFontMatrix FontMatrix
-    {
-        get
-        {
-            if (_fontMatrix == null)
-            {
-                _fontMatrix = Resources.Load<AlphabetFontMatrix>("Data/Languages/AlphabetFontMatrix");
-            }
-            return _fontMatrix;
-        }
-    }
 
     private void Awake()
     {
@@ -42,6 +29,7 @@ public class LocalizedText : MonoBehaviour
         _text = GetComponent<RTLTextMeshPro>();
         // The scene's font is the Latin one; other alphabets get their font from the matrix.
         _latinFont = _text.font;
+        _fontMatrix = Resources.Load<AlphabetFontMatrix>("Data/Languages/AlphabetFontMatrix");
         _languageManager = LanguageManager.Instance;
         _onLanguageChange = (Language language) => Show();
         _languageManager.OnLanguageChange += _onLanguageChange;
@@ -58,7 +46,7 @@ public class LocalizedText : MonoBehaviour
     {
         if (_multiLanguageText == null) return;
         Language language = _languageManager.SelectedLanguage;
-        TMP_FontAsset font = FontMatrix ? FontMatrix.GetFont(_latinFont, language) : null;
+        TMP_FontAsset font = _fontMatrix ? _fontMatrix.GetFont(_latinFont, language) : null;
         _text.font = font ? font : _latinFont;
         _text.text = _multiLanguageText.GetString(language);
     }

@@ -141,10 +141,8 @@ public class SaveManager : MonoBehaviour
             CompletedObjectiveDictionary[objective] = PlayerPrefs.GetInt(ObjectivePrefix + objective.name, 0) == 1;
         }
 
-        // The loadouts' own lists are included in case an upgradable is not a separate asset.
         UpgradableLevelDictionary = new Dictionary<Upgradable, int>();
-        var upgradables = data.Upgradables.Values.Concat(data.LoadoutDatas.Values.SelectMany(loadout => loadout.UpgradableList));
-        foreach (var upgradable in upgradables.Where(upgradable => upgradable))
+        foreach (var upgradable in data.Upgradables.Values)
         {
             UpgradableLevelDictionary[upgradable] = PlayerPrefs.GetInt(UpgradablePrefix + upgradable.Name, 0);
         }

@@ -12,8 +12,8 @@ public class TargetTracker : MonoBehaviour
         new Dictionary<ITrackable, (Unit Target, GameObject Marker)>();
     private readonly List<ITrackable> _trackables = new List<ITrackable>();
 
-    // Subscribed in Awake, after the objectives have woken: several trackables raise
-    // OnTargetChange with no handler of their own.
+    // Subscribed in Awake, after the objectives have woken, so every trackable has a listener
+    // before its target can change.
     private void Awake()
     {
         foreach (MonoBehaviour behaviour in FindObjectsOfType<MonoBehaviour>())

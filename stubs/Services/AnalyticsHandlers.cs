@@ -6,11 +6,8 @@ using UnityEngine;
 
 internal static class AnalyticsLog
 {
-    internal static string Format(Dictionary<string, object> parameters) =>
+    internal static string Format<T>(Dictionary<string, T> parameters) =>
         parameters == null ? "{}" : "{" + string.Join(", ", parameters.Select(p => p.Key + "=" + System.Convert.ToString(p.Value, CultureInfo.InvariantCulture))) + "}";
-
-    internal static string Format(Dictionary<string, int> dimension) =>
-        dimension == null ? "{}" : "{" + string.Join(", ", dimension.Select(p => p.Key + "=" + p.Value.ToString(CultureInfo.InvariantCulture))) + "}";
 
     internal static string Number(float value) => value.ToString(CultureInfo.InvariantCulture);
 }

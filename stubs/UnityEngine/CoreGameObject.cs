@@ -11,19 +11,12 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool isPrefabRoot, keptOnLoad;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
             Engine.objects.Add(this);
             _transform = new Transform();
             Engine.Attach(this, _transform);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
         }
 
         public Transform transform => _transform;

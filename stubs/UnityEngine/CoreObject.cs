@@ -6,10 +6,9 @@ namespace UnityEngine
 {
     public class Object
     {
-        private string _name;
         internal bool destroyed;
 
-        public virtual string name { get => _name; set => _name = value; }
+        public virtual string name { get; set; }
 
         // Unity's "destroyed equals null": a destroyed object compares equal to null and is false.
         public static bool operator ==(Object a, Object b)
@@ -81,8 +80,6 @@ namespace UnityEngine
     public sealed class RequireComponent : Attribute
     {
         public readonly Type[] types;
-        public RequireComponent(Type requiredComponent) { types = new[] { requiredComponent }; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) { types = new[] { requiredComponent, requiredComponent2 }; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { types = new[] { requiredComponent, requiredComponent2, requiredComponent3 }; }
+        public RequireComponent(params Type[] types) { this.types = types; }
     }
 }

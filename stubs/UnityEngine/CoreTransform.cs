@@ -14,7 +14,6 @@ namespace UnityEngine
         private Vector3 _localScale = Vector3.one;
 
         public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }
-        public Quaternion localRotation { get => _localRotation; set => _localRotation = value; }
         public Vector3 localScale { get => _localScale; set => _localScale = value; }
 
         public Transform parent { get => _parent; set => SetParent(value, true); }

@@ -12,38 +12,23 @@ namespace UnityEngine
 {
     public static class EngineHost
     {
-        private static readonly string[] BuiltinLayers = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
-
-        internal static string[] LayerNames = NewLayerNames();
+        internal static string[] LayerNames = new string[32];
 
         public static List<string> Log => Engine.log;
         public static int ExceptionCount => Engine.exceptionCount;
 
-        public static event Action<string> OnLog
-        {
-            add => Engine.logged += value;
-            remove => Engine.logged -= value;
-        }
-
-        private static string[] NewLayerNames()
-        {
-            var names = new string[32];
-            Array.Copy(BuiltinLayers, names, BuiltinLayers.Length);
-            return names;
-        }
-
         // A fresh engine: every object gone (and equal to null), registrations, time, touches, PlayerPrefs
-        // (memory only again), loaded assets and the log cleared. The Resources folder, screen size and
-        // system language stay as set.
+        // (memory only again), loaded assets, layer names and the log cleared. The Resources folder and
+        // the screen size stay as set.
         public static void Reset()
         {
             Engine.Reset();
             AssetStore.Clear();
-            LayerNames = NewLayerNames();
+            LayerNames = new string[32];
             Input.touchList.Clear();
             Input.acceleration = Vector3.zero;
-            Input.gyro.attitude = Quaternion.identity;
             Input.gyro.enabled = false;
+            Application.systemLanguage = SystemLanguage.English;
             PlayerPrefs.UseFile(null);
         }
 
@@ -117,9 +102,7 @@ namespace UnityEngine
         }
 
         public static void SetTouch(int fingerId, Vector2 position, TouchPhase phase) => Input.SetTouch(fingerId, position, phase);
-        public static void ClearTouches() => Input.touchList.Clear();
         public static void SetAcceleration(Vector3 acceleration) => Input.acceleration = acceleration;
-        public static void SetGyroAttitude(Quaternion attitude) => Input.gyro.attitude = attitude;
 
         // A slash path from a root of the loaded scene or the DontDestroyOnLoad set; inactive objects too.
         public static GameObject Find(string path)
@@ -130,10 +113,6 @@ namespace UnityEngine
                 go = go._transform.children.Select(c => c.gameObject).FirstOrDefault(c => c.name == names[i]);
             return go;
         }
-
-        internal static IEnumerable<T> Live<T>() where T : Component =>
-            Engine.objects.Where(o => !o.destroyed && o.activeInHierarchy && !Engine.IsPrefabPart(o))
-                .SelectMany(o => o.components.OfType<T>()).ToList();
 
         public static string Click(string path) => Point(path, true, true, true);
         public static string PointerDown(string path) => Point(path, true, false, false);
@@ -148,7 +127,7 @@ namespace UnityEngine
             if (!go.activeInHierarchy) return path + " is not active";
             Selectable selectable = go.GetComponent<Selectable>();
             if (selectable != null && !selectable.interactable) return path + " is not interactable";
-            var data = new PointerEventData(null) { position = new Vector2(Screen.width / 2f, Screen.height / 2f) };
+            var data = new PointerEventData { position = new Vector2(Screen.width / 2f, Screen.height / 2f) };
             if (down) Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
             if (up) Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
             if (click) Send<IPointerClickHandler>(go, h => h.OnPointerClick(data));

@@ -13,7 +13,7 @@ namespace UnityEngine
         internal const float Step = 1f / 60f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();      // live objects, creation order
-        internal static readonly List<Component> components = new List<Component>();    // live components but transforms
+        private static readonly List<Component> components = new List<Component>();    // live components but transforms
         private static readonly List<Component> pending = new List<Component>();        // added while a scene is built
         internal static readonly Dictionary<Type, int> executionOrder = new Dictionary<Type, int>();
         private static readonly List<Coroutine> routines = new List<Coroutine>();
@@ -25,19 +25,17 @@ namespace UnityEngine
         private static List<Component> sorted;
         private static int serial;
 
-        internal static bool deferring = true;   // before the first frame and while a scene's builder runs
-        internal static int frameCount;
+        private static bool deferring = true;   // before the first frame and while a scene's builder runs
+        private static int frameCount;
         internal static int pendingScene = -1;
         internal static Scene activeScene = new Scene("", -1);
         internal static readonly List<string> log = new List<string>();
         internal static int exceptionCount;
-        internal static event Action<string> logged;
 
         internal static void Write(string line)
         {
             Console.WriteLine(line);
             log.Add(line);
-            logged?.Invoke(line);
         }
 
         // ---- registry -------------------------------------------------------------------------
@@ -141,8 +139,7 @@ namespace UnityEngine
                 UseRectTransform(go);
             var component = (Component)Activator.CreateInstance(type, true);
             Attach(go, component);
-            if (deferring) pending.Add(component);
-            else Wake(new List<Component> { component });
+            WakeOrDefer(new List<Component> { component });
             return component;
         }
 
@@ -162,7 +159,7 @@ namespace UnityEngine
         }
 
         // Awake (once) and OnEnable, in execution order then creation order, on active objects only.
-        internal static void Wake(List<Component> list)
+        private static void Wake(List<Component> list)
         {
             foreach (Component c in Sorted(list))
             {
@@ -191,9 +188,14 @@ namespace UnityEngine
                 }
         }
 
-        internal static void AddPending(IEnumerable<Component> list) => pending.AddRange(list);
+        // Components that arrive while a scene is built wake after it; at run time at once.
+        internal static void WakeOrDefer(List<Component> list)
+        {
+            if (deferring) pending.AddRange(list);
+            else Wake(list);
+        }
 
-        internal static void FlushPending()
+        private static void FlushPending()
         {
             if (pending.Count == 0) return;
             var list = new List<Component>(pending);
@@ -218,11 +220,7 @@ namespace UnityEngine
                 Sleep(comps);
                 foreach (Component c in comps) StopCoroutines(c);
             }
-            if (turnedOn.Count > 0)
-            {
-                if (deferring) AddPending(ComponentsOf(turnedOn));
-                else Wake(ComponentsOf(turnedOn));
-            }
+            if (turnedOn.Count > 0) WakeOrDefer(ComponentsOf(turnedOn));
         }
 
         private static List<Component> ComponentsOf(IEnumerable<GameObject> gos) =>
@@ -274,7 +272,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void EndOfFrame()
+        private static void EndOfFrame()
         {
             foreach (var d in timedDestroys.Where(d => d.time <= Time.time).ToList())
             {
@@ -416,7 +414,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void DestroyGameObject(GameObject go)
+        private static void DestroyGameObject(GameObject go)
         {
             if (go.destroyed) return;
             var nodes = new List<GameObject>();

@@ -60,26 +60,19 @@ namespace UnityEngine.Video
 
         public event EventHandler loopPointReached;
         public VideoClip clip { get => _clip; set { _clip = value; Stop(); } }
-        public bool playOnAwake { get; set; } = true;
         [field: System.NonSerialized] public bool isPlaying { get; private set; }
 
+        // From the start; a call while it plays changes nothing.
         public void Play()
         {
             if (!clip || isPlaying) return;
-            if (_time >= clip.length) _time = 0f;
+            _time = 0f;
             isPlaying = true;
         }
 
-        public void Stop()
-        {
-            isPlaying = false;
-            _time = 0f;
-        }
+        public void Stop() => isPlaying = false;
 
-        private void OnEnable()
-        {
-            if (playOnAwake) Play();
-        }
+        private void OnEnable() => Play();
 
         private void OnDisable() => Stop();
 

@@ -19,7 +19,6 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
 
-        public Material() { }
         public Material(Shader shader) { this.shader = shader; }
 
         public Material(Material source)
@@ -73,20 +72,15 @@ namespace UnityEngine
         private Vector3[] _positions = new Vector3[2];
 
         public void SetPosition(int index, Vector3 position) => _positions[index] = position;
-        public Vector3 GetPosition(int index) => _positions[index];
     }
 
     public class Sprite : Object { }
 
-    public class Texture : Object
+    public class Texture2D : Object
     {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
+        public int width { get; }
+        public int height { get; }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
@@ -130,7 +124,6 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
         public void SetBool(string name, bool value) => _bools[name] = value;
-        public bool GetBool(string name) => _bools.TryGetValue(name, out bool value) && value;
 
         // What the screen shows of it: the poses that are on (the parameters set true).
         internal override string Describe()

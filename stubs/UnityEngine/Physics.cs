@@ -32,7 +32,7 @@ namespace UnityEngine
 
         // The layer names of the project's settings, set by the host; -1 for a name that is not there.
         public static int NameToLayer(string layerName) =>
-            string.IsNullOrEmpty(layerName) || EngineHost.LayerNames == null ? -1 : Array.IndexOf(EngineHost.LayerNames, layerName);
+            string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(EngineHost.LayerNames, layerName);
 
         public static int GetMask(params string[] layerNames)
         {
@@ -65,7 +65,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) =>
             Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
 
-        // The nearest enabled collider on the mask's layers along the ray, triggers included.
+        // The nearest collider on the mask's layers along the ray, triggers included.
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
@@ -109,8 +109,8 @@ namespace UnityEngine
 
         private static IEnumerable<Collider> Candidates(int layerMask)
         {
-            foreach (Collider c in EngineHost.Live<Collider>())
-                if (c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0) yield return c;
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+                if ((layerMask & (1 << c.gameObject.layer)) != 0) yield return c;
         }
 
         // Half extents of the world box around a box of half extents `half` turned by `rotation`.
@@ -143,18 +143,17 @@ namespace UnityEngine
         private static Dictionary<(Collider, Collider), Contact> _triggers = new Dictionary<(Collider, Collider), Contact>(Pairs);
         private static Dictionary<(Collider, Collider), Contact> _collisions = new Dictionary<(Collider, Collider), Contact>(Pairs);
 
-        // Once a frame (CORE's loop, before Update). Overlapping enabled colliders where one side has
+        // Once a frame (CORE's loop, before Update). Overlapping colliders where one side has
         // a rigidbody (not the same one on both): with a trigger on either side they get
         // OnTriggerEnter/Stay/Exit(Collider), else OnCollisionEnter/Stay/Exit(Collision); each side's
         // message goes to its collider's object and to its rigidbody's object if that is another.
-        // A pair ends (Exit) when the colliders part or one is disabled, inactive or destroyed.
+        // A pair ends (Exit) when the colliders part or one is inactive or destroyed.
         internal static void Step()
         {
             var colliders = new List<Collider>();
             var bodies = new List<Rigidbody>();
-            foreach (Collider c in EngineHost.Live<Collider>())
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
-                if (!c.enabled) continue;
                 colliders.Add(c);
                 bodies.Add(c.attachedRigidbody);
             }
@@ -231,13 +230,13 @@ namespace UnityEngine
             if (a is SphereCollider sa && b is SphereCollider sb)
             {
                 float r = sa.WorldRadius + sb.WorldRadius;
-                return (sa.WorldCenter - sb.WorldCenter).sqrMagnitude <= r * r;
+                return (sa.transform.position - sb.transform.position).sqrMagnitude <= r * r;
             }
             if (a is SphereCollider || b is SphereCollider)
             {
                 SphereCollider s = a as SphereCollider ?? (SphereCollider)b;
                 Collider box = ReferenceEquals(s, a) ? b : a;
-                Vector3 c = s.WorldCenter;
+                Vector3 c = s.transform.position;
                 float r = s.WorldRadius;
                 return (box.bounds.ClosestPoint(c) - c).sqrMagnitude <= r * r;
             }

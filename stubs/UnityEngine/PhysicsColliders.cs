@@ -6,7 +6,6 @@ namespace UnityEngine
     public abstract class Collider : Component
     {
         public bool isTrigger { get; set; }
-        public bool enabled { get; set; } = true;
         public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 
         // The world-space box around the collider (from the transform's position, rotation and lossy scale).
@@ -14,9 +13,6 @@ namespace UnityEngine
 
         // A hit from outside only: a ray that starts inside the collider does not hit it (as Unity).
         internal abstract bool RaycastShape(Ray ray, out float distance);
-
-        internal Vector3 WorldPoint(Vector3 local) =>
-            transform.position + transform.rotation * Vector3.Scale(local, transform.lossyScale);
     }
 
     public class BoxCollider : Collider
@@ -30,7 +26,8 @@ namespace UnityEngine
             {
                 Vector3 s = Vector3.Scale(size, transform.lossyScale);
                 Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) * 0.5f;
-                return new Bounds(WorldPoint(center), Physics.RotatedExtents(transform.rotation, half) * 2f);
+                Vector3 world = transform.position + transform.rotation * Vector3.Scale(center, transform.lossyScale);
+                return new Bounds(world, Physics.RotatedExtents(transform.rotation, half) * 2f);
             }
         }
 
@@ -39,10 +36,8 @@ namespace UnityEngine
 
     public class SphereCollider : Collider
     {
-        public Vector3 center { get; set; } = Vector3.zero;
         public float radius { get; set; } = 0.5f;
 
-        internal Vector3 WorldCenter => WorldPoint(center);
         internal float WorldRadius
         {
             get
@@ -52,11 +47,11 @@ namespace UnityEngine
             }
         }
 
-        public override Bounds bounds => new Bounds(WorldCenter, Vector3.one * (2f * WorldRadius));
+        public override Bounds bounds => new Bounds(transform.position, Vector3.one * (2f * WorldRadius));
 
         internal override bool RaycastShape(Ray ray, out float distance)
         {
-            Vector3 c = WorldCenter, oc = ray.origin - c;
+            Vector3 c = transform.position, oc = ray.origin - c;
             float r = WorldRadius, b = Vector3.Dot(oc, ray.direction), cc = oc.sqrMagnitude - r * r, disc = b * b - cc;
             distance = 0f;
             if (cc <= 0f || disc < 0f) return false;

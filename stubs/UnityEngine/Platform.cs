@@ -1,5 +1,4 @@
 // Stand-in for Unity's device and platform classes: PlayerPrefs, Input, Touch, Gyroscope, Screen, Application, SystemLanguage (plain C#; Unity is not here).
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -56,17 +55,14 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
-    // The device's attitude reads as identity until the gyroscope is enabled, as on a device.
+    // The host tilts the device only through its acceleration: the gyroscope's attitude stays upright.
     public sealed class Gyroscope
     {
-        private Quaternion _attitude = Quaternion.identity;
-
         public bool enabled { get; set; }
-        public Quaternion attitude { get => enabled ? _attitude : Quaternion.identity; internal set => _attitude = value; }
+        public Quaternion attitude => Quaternion.identity;
     }
 
     public static class Input
@@ -82,8 +78,7 @@ namespace UnityEngine
         internal static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
         {
             int i = touchList.FindIndex(t => t.fingerId == fingerId);
-            Vector2 delta = i >= 0 ? position - touchList[i].position : Vector2.zero;
-            var touch = new Touch { fingerId = fingerId, position = position, deltaPosition = delta, phase = phase };
+            var touch = new Touch { fingerId = fingerId, position = position, phase = phase };
             if (i >= 0) touchList[i] = touch; else touchList.Add(touch);
         }
 
@@ -95,7 +90,7 @@ namespace UnityEngine
             {
                 Touch t = touchList[i];
                 if (t.phase == TouchPhase.Began || t.phase == TouchPhase.Moved)
-                    touchList[i] = new Touch { fingerId = t.fingerId, position = t.position, deltaPosition = Vector2.zero, phase = TouchPhase.Stationary };
+                    touchList[i] = new Touch { fingerId = t.fingerId, position = t.position, phase = TouchPhase.Stationary };
             }
         }
     }
@@ -129,12 +124,5 @@ namespace UnityEngine
         }
     }
 
-    public enum SystemLanguage
-    {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
-        Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean,
-        Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
-        Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
-        Hugarian = Hungarian
-    }
+    public enum SystemLanguage { Arabic, English }
 }

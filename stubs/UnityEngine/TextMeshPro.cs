@@ -6,15 +6,13 @@ namespace TMPro
 {
     public class TMP_FontAsset : ScriptableObject { }
 
-    public abstract class TMP_Text : MaskableGraphic
+    public abstract class TMP_Text : Graphic
     {
         public string text { get; set; } = "";
         public TMP_FontAsset font { get; set; }
 
         internal override string Describe() => enabled ? "text \"" + text + "\"" + ColorPart(color) : null;
     }
-
-    public class TextMeshProUGUI : TMP_Text { }
 
     public class TMP_InputField : Selectable
     {
@@ -38,5 +36,5 @@ namespace TMPro
 
 namespace RTLTMPro
 {
-    public class RTLTextMeshPro : TMPro.TextMeshProUGUI { }
+    public class RTLTextMeshPro : TMPro.TMP_Text { }
 }
