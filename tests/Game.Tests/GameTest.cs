@@ -14,6 +14,7 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         HostGame.Start(PrefsFile);
+        UnityEngine.Random.InitState(1);
     }
 
     protected static string Do(string command) => Program.Run(command);

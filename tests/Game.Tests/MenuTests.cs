@@ -235,6 +235,21 @@ public class MenuTests : GameTest
         Assert.Contains("Language  [sprite FlagArabic; button]", Screen("Canvas/SettingsPanel"));
     }
 
+    // DataContainer mended: the saved mission is found by its Name, which in the Unity project is not
+    // its asset's file name.
+    [Fact]
+    public void TheSavedMissionIsFoundByItsNameNotItsAssetName()
+    {
+        Save(("FirstPlay", 0), ("Name", "Ace"), ("MissionName", "Mission1"));
+        HostGame.Setup(PrefsFile);
+        Resources.Load<MissionData>("Data/Missions/Mission1").name = "DesertStrikeMission";
+        EngineHost.LoadFirstScene();
+        Do("click Canvas/Start");
+        Do("wait 0.5");
+        Assert.True(Find("Canvas/MissionsPanel/Map/Mission1/Highlight").activeSelf);
+        Assert.Contains("Name  [text \"Desert Strike\"]", Screen("Canvas/MissionsPanel/Details"));
+    }
+
     [Fact]
     public void AnalyticManagerSurvivesAsOneAndForwardsOnlyOnceStartedAndWhileEnabled()
     {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // The missions' objectives, their menu and the target tracker; the mission's end with its pay and
-// save; the tutorial of a first play; and the objective manager's rules where no job test reaches.
+// save; the tutorial of a first play; and a truck's kill counted by its type.
 public class MissionObjectivesTests : GameTest
 {
     [Fact]
@@ -30,6 +30,16 @@ public class MissionObjectivesTests : GameTest
         Assert.Equal("13/60", menu[2].Progress);
         Assert.Equal(new[] { "TargetMarker", "BossMarker" }, Markers());
         Assert.Contains("Canvas/MissionFailed is not active", Screen("Canvas/MissionFailed"));
+
+        // The gunship's fall drops its pilot, the boss from then on: his death completes the mission.
+        Object.FindObjectsOfType<BossHelicopter>().Single().TakeDamage(1000f, null);
+        Do("wait 3");
+        var pilot = Object.FindObjectsOfType<Unit>().Single(unit => unit.name == "BossInfantry(Clone)");
+        Assert.Equal(0f, pilot.transform.position.y);
+        Assert.Equal("", Menu()[1].Mark);
+        pilot.TakeDamage(1000f, null);
+        Assert.Equal("Complete", Menu()[1].Mark);
+        Assert.Contains("Title  [text \"Mission complete\"]", Screen("Canvas/MissionComplete"));
     }
 
     [Fact]
@@ -68,6 +78,10 @@ public class MissionObjectivesTests : GameTest
     [Fact]
     public void TheTutorialFliesItsLoadoutEndsOnceEachWeaponFiredAndLeadsOnToTheHangar()
     {
+        // A first play at level 2 with 25 experience: the tutorial's 175 (the mission, its weapons and
+        // no damage) reach the level's 200 exactly, which is not yet a level up.
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"Level\":2,\"Experience\":25}}");
+        Restart();
         Do("click Canvas/Start");
         Do("wait 1");
         Assert.Equal("Level1nn", Do("scene"));
@@ -85,7 +99,8 @@ public class MissionObjectivesTests : GameTest
         Do("click Canvas/Weapons/Bombs");
         Do("click Canvas/Fire");
         Assert.Contains("Title  [text \"Mission complete\"]", Screen("Canvas/MissionComplete"));
-        Assert.Contains("\"Mission.Tutorial\": 2", File.ReadAllText(PrefsFile));
+        var prefs = File.ReadAllText(PrefsFile);
+        foreach (var saved in new[] { "\"Mission.Tutorial\": 2", "\"Level\": 2", "\"Experience\": 200" }) Assert.Contains(saved, prefs);
 
         Assert.Null(Do("click Canvas/MissionComplete/Hangar"));
         Do("wait 1");
@@ -137,6 +152,22 @@ public class MissionObjectivesTests : GameTest
         Assert.Contains("Canvas/MissionFailed is not active", Screen("Canvas/MissionFailed"));
     }
 
+    // Truck mended: a truck is of the truck type, so an objective to kill a truck counts it.
+    [Fact]
+    public void AKilledTruckCountsForAnObjectiveOnTrucks()
+    {
+        KillEnemyTypeObjective trucks = null;
+        MissionScene.Register("Level1nn", MissionScene.TestTargets, parts => trucks =
+            SceneKit.Add<KillEnemyTypeObjective>(SceneKit.Make("KillTruck", parts.Objectives), "_unitType", UnitType.Truck, "_killAmount", 1));
+        Do("click Canvas/Start");
+        Do("wait 1");
+        var truck = Find("Units/Truck").GetComponent<Unit>();
+        AimAt(truck.Body.position);
+        Do("press Canvas/Fire");
+        for (var i = 0; i < 20 && !trucks.IsComplete; i++) Do("wait 0.25");
+        Assert.True(trucks.IsComplete, "the truck's death did not count");
+    }
+
     // From the hangar through the intro flight into the mission's scene, the mission playable and selected.
     private void Enter(string mission)
     {
@@ -150,10 +181,10 @@ public class MissionObjectivesTests : GameTest
         Do("wait 3.5");
         Do("click Canvas/Skip");
         Do("wait 2");
-        Assert.Equal(MissionScene(mission), Do("scene"));
+        Assert.Equal(SceneOf(mission), Do("scene"));
     }
 
-    private static string MissionScene(string mission) => Resources.Load<MissionData>("Data/Missions/" + mission).SceneName;
+    private static string SceneOf(string mission) => Resources.Load<MissionData>("Data/Missions/" + mission).SceneName;
 
     // The objective menu's rows as shown: a heading's or objective's text, its progress and its mark.
     private static (string Text, string Progress, string Mark)[] Menu()

@@ -42,12 +42,7 @@ public class MissionUnitsTests : GameTest
     public void EnemyHitsWearTheDroneDownUntilItDiesAndTheMissionIsDecided()
     {
         // Mission1 with the Sparrow's armour at its second level (125).
-        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Upgradable.Sparrow_Armor\":1},\"strings\":{\"MissionName\":\"Mission1\"}}");
-        Restart();
-        foreach (var tap in new[] { "Start", "Tabs/Missions", "MissionsPanel/Map/Mission1", "Tabs/Start", "Tabs/Start" }) Do("click Canvas/" + tap);
-        Do("wait 3.5");
-        Do("click Canvas/Skip");
-        Do("wait 2");
+        Enter("Mission1", ",\"Upgradable.Sparrow_Armor\":1");
         Assert.Equal("Level1", Do("scene"));
         var shares = new List<float>();
         UAV.Instance.Health.OnTakeDamage += shares.Add;
@@ -64,6 +59,49 @@ public class MissionUnitsTests : GameTest
         Assert.Contains("noise and scratches", Screen(Camera));
         var done = ObjectiveManager.Instance.MainObjectives.All(objective => objective.IsComplete || objective.HasPassed);
         Assert.Contains(done ? "MissionComplete" : "MissionFailed", Screen("Canvas"));
+    }
+
+    [Fact]
+    public void Mission2sUnitsHealSpawnAndFallAsTheirKindsDo()
+    {
+        Enter("Mission2");
+        Assert.Contains("pose Wounded", Screen("Units/WoundedSoldier/Body"));
+        var gunship = Find("Units/Gunship").GetComponent<Unit>();
+        Do("wait 10");
+        // The medic has healed the soldier out of his pose; the gunship has flown its path; the
+        // infinite spawner has sent its two soldiers, and one of them is killed.
+        Assert.DoesNotContain("pose Wounded", Screen("Units/WoundedSoldier/Body"));
+        Assert.True(Vector3.Distance(new Vector3(-40f, 50f, 40f), gunship.transform.position) < 0.1f, "the gunship did not fly its path");
+        Assert.Equal(2, Spawned().Length);
+        Spawned()[0].TakeDamage(1000f, null);
+
+        // Shot down, the gunship falls for its clip's 2.5 s, its rotors stop and it explodes.
+        gunship.TakeDamage(1000f, null);
+        var rotor = Find("Units/Gunship/Body/MainRotor").transform;
+        Do("wait 2");
+        Assert.Contains("pose Death", Screen("Units/Gunship/Body"));
+        Assert.DoesNotContain("Explosion", Screen("Units/Gunship"));
+        Do("wait 1");
+        Assert.Contains("Fire  [particles playing]", Screen("Units/Gunship"));
+        var stopped = rotor.localEulerAngles;
+        Do("wait 0.3");
+        Assert.Equal(stopped, rotor.localEulerAngles);
+        // The dead soldier is gone and the spawner has replaced him: two again, no more.
+        Do("wait 4");
+        Assert.Equal(2, Spawned().Length);
+    }
+
+    private static Unit[] Spawned() => Object.FindObjectsOfType<Unit>().Where(unit => unit.name == "Infantry(Clone)").ToArray();
+
+    // From the hangar through the intro flight into the mission's scene, with these saved ints.
+    private void Enter(string mission, string ints = "")
+    {
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Mission." + mission + "\":1" + ints + "},\"strings\":{\"MissionName\":\"" + mission + "\"}}");
+        Restart();
+        foreach (var tap in new[] { "Start", "Tabs/Missions", "MissionsPanel/Map/" + mission, "Tabs/Start", "Tabs/Start" }) Do("click Canvas/" + tap);
+        Do("wait 3.5");
+        Do("click Canvas/Skip");
+        Do("wait 2");
     }
 
     // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it.

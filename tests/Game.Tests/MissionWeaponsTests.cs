@@ -8,7 +8,7 @@ using Xunit;
 // first play (its loadout at the top level: Vulcan, Talon, Mk82, four flares), Mission1's from the
 // hangar with the saved drone and bomb. The missions' units and objectives are swapped for the
 // scenes' test targets: an enemy truck (80 health) and building (200) near the centre, and a rocket
-// soldier.
+// soldier (or, for the bombs' areas, a tank driving through the centre).
 public class MissionWeaponsTests : GameTest
 {
     private const string Camera = "DronePivot/Drone/ShakingPivot/MainCamera";
@@ -72,7 +72,14 @@ public class MissionWeaponsTests : GameTest
         // The Vulcan at its top level: about 10 rounds a second of 12 damage, on the building's 200.
         Assert.InRange(hits.Count, 4, 7);
         Assert.All(hits, share => Assert.Equal(12f / 200f, share, 4));
-        Do("wait 1.5");
+        // The pool lends the same few tracers for the fifteen rounds.
+        var tracers = new HashSet<LineRenderedBullet>();
+        for (var i = 0; i < 15; i++)
+        {
+            Do("wait 0.1");
+            tracers.UnionWith(Object.FindObjectsOfType<LineRenderedBullet>());
+        }
+        Assert.InRange(tracers.Count, 1, 4);
         Assert.Contains("BulletHitParticles(Clone)", Screen());
 
         // Continuous fire heats it past its level (6 at the top) and locks it until it has cooled.
@@ -85,6 +92,26 @@ public class MissionWeaponsTests : GameTest
         Do("press Canvas/Fire");
         Do("wait 0.5");
         Assert.Contains("BulletHitParticles(Clone)", Screen());
+    }
+
+    // The Lancer's beam replaces the tracers and shows only while fire is held; 8 damage a round.
+    [Fact]
+    public void TheLaserCannonShowsItsBeamOnlyWhileFiring()
+    {
+        Mission1(",\"Purchased.Lancer\":1", ",\"SavedCannon\":\"Lancer\"");
+        var building = Unit("Building");
+        var hits = new List<float>();
+        building.Health.OnTakeDamage += hits.Add;
+        AimAt(building.Body.position);
+        Do("press Canvas/Fire");
+        Do("wait 0.5");
+        Assert.Equal("Laser\n  Beam\n  HitParticles\n", Screen(Camera + "/Weapons/Cannon/Laser"));
+        Assert.DoesNotContain("LineRenderedBullet", Screen());
+        Assert.NotEmpty(hits);
+        Assert.All(hits, share => Assert.Equal(8f / 200f, share, 4));
+        Do("release Canvas/Fire");
+        Do("wait 0.2");
+        Assert.Equal("Laser\n", Screen(Camera + "/Weapons/Cannon/Laser"));
     }
 
     [Fact]
@@ -112,24 +139,27 @@ public class MissionWeaponsTests : GameTest
         Do("wait 0.5");
         Assert.Equal(2, ammo.Ammo);
         Assert.Equal("HardpointLeft", FireFrom());
+
+        // The second hit kills the truck: its wreck is no longer a missile target, the building still is.
+        Do("wait 2");
+        Assert.Equal(2, hits.Count(hit => hit.StartsWith("truck")));
+        Assert.True(truck, "the wreck is gone already");
+        Assert.DoesNotContain(AutoTargetSystem.Instance.EnemyTargets, target => target == truck.Body);
+        Assert.Contains(AutoTargetSystem.Instance.EnemyTargets, target => target == building.Body);
     }
 
     [Theory]
-    // Each bomb's damage at level 0, on the truck's 80 health.
+    // Each bomb's damage at level 0, on the truck's 80 health: the plain bomb's, the air burst's chain,
+    // the mine that the truck sets off.
     [InlineData("Mk82", 150f, "Crater  [material Crater")]
     [InlineData("Skyburst", 120f, "Blast3  [material Fire")]
-    [InlineData("Pulse", 0f, "Sparks  [particles playing]")]
     [InlineData("Minelayer", 100f, "Mine(Clone)")]
-    [InlineData("Napalm", 90f, "FlameArea(Clone)")]
-    [InlineData("Smokescreen", 60f, "SmokeArea(Clone)")]
     public void FireDropsTheEquippedBombOntoTheCrosshair(string bomb, float damage, string shows)
     {
         Mission1(",\"Upgradable.Sparrow_MaxWeapons\":2", ",\"SavedBomb\":\"" + bomb + "\"");
         var truck = Unit("Truck");
         var hits = new List<float>();
-        var stunned = false;
         truck.Health.OnTakeDamage += hits.Add;
-        truck.GetComponent<UnitAI>().OnStun += () => stunned = true;
         Assert.Null(Do("click Canvas/Weapons/Bombs"));
         Do("wait 1");
         AimAt(truck.Body.position);
@@ -137,7 +167,39 @@ public class MissionWeaponsTests : GameTest
         Do("wait 2.5");
         Assert.Contains(shows, Screen());
         Assert.Equal(damage / 80f, hits.FirstOrDefault(), 4);
-        Assert.Equal(bomb == "Pulse", stunned);
+    }
+
+    [Theory]
+    // A tank drives through the crosshair at 10 m/s, the bomb dropped ahead of it: the flame burns it
+    // as it passes, the smoke halves its speed until it is through, the EMP stops it for 10 s with
+    // its sparks on.
+    [InlineData("Napalm", "FlameArea(Clone)", 10f, 0)]
+    [InlineData("Smokescreen", "SmokeArea(Clone)", 5f, 10)]
+    [InlineData("Pulse", "Sparks  [particles playing]", 0f, 13)]
+    public void TheBombsAreasBurnSlowOrStopATankDrivingThrough(string bomb, string shows, float slowest, int fullSpeedAgain)
+    {
+        Mission1(",\"Upgradable.Sparrow_MaxWeapons\":2", ",\"SavedBomb\":\"" + bomb + "\"",
+            parts => Units.Tank(parts.Units, new Vector3(-100f, 0f, 0f), true, Units.Path(parts.Units, "Road", new Vector3(200f, 0f, 0f))));
+        var tank = Unit("Tank");
+        var hits = new List<float>();
+        tank.Health.OnTakeDamage += hits.Add;
+        Assert.Null(Do("click Canvas/Weapons/Bombs"));
+        AimAt(Vector3.zero);
+        while (tank.transform.position.x < -40f) Do("wait 0.1");
+        Do("click Canvas/Fire");
+        var speeds = new List<float>();
+        var seen = new HashSet<string>();
+        for (var second = 0; second < 15; second++)
+        {
+            var x = tank.transform.position.x;
+            Do("wait 1");
+            speeds.Add(tank.transform.position.x - x);
+            seen.UnionWith(Screen().Split('\n'));
+        }
+        Assert.Contains(seen, line => line.Contains(shows));
+        Assert.Equal(slowest, speeds.Min(), 1);
+        Assert.Equal(10f, speeds[fullSpeedAgain], 1);
+        Assert.Equal(bomb == "Napalm", hits.Count > 2);
     }
 
     [Fact]
@@ -186,18 +248,19 @@ public class MissionWeaponsTests : GameTest
     // A first play goes from the main menu's start straight into the tutorial's scene.
     private static void Tutorial()
     {
-        TestTargets("Level1nn");
+        MissionScene.Register("Level1nn", MissionScene.TestTargets, parts => { });
         Do("click Canvas/Start");
         Do("wait 1");
         Assert.Equal("Level1nn", Do("scene"));
     }
 
-    // From the hangar through the intro flight into Mission1, with these saved ints and strings.
-    private void Mission1(string ints = "", string strings = "")
+    // From the hangar through the intro flight into Mission1, with these saved ints and strings, and
+    // these units (the test targets if none).
+    private void Mission1(string ints = "", string strings = "", System.Action<MissionScene.Parts> units = null)
     {
         File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0" + ints + "},\"strings\":{\"MissionName\":\"Mission1\"" + strings + "}}");
         Restart();
-        TestTargets("Level1");
+        MissionScene.Register("Level1", units ?? MissionScene.TestTargets, parts => { });
         Do("click Canvas/Start");
         Do("click Canvas/Tabs/Missions");
         Do("click Canvas/MissionsPanel/Map/Mission1");
@@ -208,8 +271,6 @@ public class MissionWeaponsTests : GameTest
         Do("wait 2");
         Assert.Equal("Level1", Do("scene"));
     }
-
-    private static void TestTargets(string scene) => MissionScene.Register(scene, MissionScene.TestTargets, parts => { });
 
     private static Unit Unit(string name) => Object.FindObjectsOfType<Unit>().First(unit => unit.name == name);
 
