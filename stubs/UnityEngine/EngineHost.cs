@@ -18,8 +18,8 @@ namespace UnityEngine
         public static int ExceptionCount => Engine.exceptionCount;
 
         // A fresh engine: every object gone (and equal to null), registrations, time, touches, PlayerPrefs
-        // (memory only again), loaded assets, layer names and the log cleared. The Resources folder and
-        // the screen size stay as set.
+        // (memory only again), loaded assets, layer names and the log cleared. The Resources folder, the
+        // screen size and the device's language stay as set.
         public static void Reset()
         {
             Engine.Reset();
@@ -28,7 +28,6 @@ namespace UnityEngine
             Input.touchList.Clear();
             Input.acceleration = Vector3.zero;
             Input.gyro.enabled = false;
-            Application.systemLanguage = SystemLanguage.English;
             PlayerPrefs.UseFile(null);
         }
 

@@ -13,6 +13,7 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
+        EngineHost.SetSystemLanguage(SystemLanguage.English);
         HostGame.Start(PrefsFile);
         UnityEngine.Random.InitState(1);
     }

@@ -25,10 +25,11 @@ public class MenuTests : GameTest
         Assert.Single(EngineHost.Log, "Notifications: initialize");
         AssertLoads("Canvas/Start", "Level1nn");
 
-        // A first play in a language the story is not narrated in: the intro's end starts the
-        // music; the notification permission was asked already on this install.
-        PlayerPrefs.SetString("SavedLanguage", "Arabic");
+        // A first play on a device in a language the story is not narrated in: the menu speaks it,
+        // the intro's end starts the music; the notification permission was asked already.
+        EngineHost.SetSystemLanguage(SystemLanguage.Arabic);
         Restart();
+        Assert.Contains("Text  [text \"ابدأ\"]", Screen("Canvas/Start"));
         Do("wait 10.1");
         Assert.False(Find("VideoCanvas").activeSelf);
         Assert.Contains("[audio MenuMusic playing]", Screen("MenuMusic"));

@@ -111,10 +111,10 @@ public class MissionObjectivesTests : GameTest
         Assert.Equal("HangarMenu", Do("scene"));
     }
 
-    // A main or unfailable objective failing, or the drone falling first, fails the mission: the
-    // failed panel leads back to a hangar where nothing was paid or completed.
+    // A main or unfailable objective failing fails the mission: the failed panel leads back to a
+    // hangar where nothing was paid or completed. (The drone's fall: MissionUnitsTests.)
     [Fact]
-    public void TheMissionFailsOnAFailedUnfailableObjectiveOrTheDronesDeath()
+    public void TheMissionFailsOnAFailedMainOrUnfailableObjective()
     {
         Enter("Mission2");
         Find("Units/SupplyTruck").GetComponent<Unit>().TakeDamage(1000f, null);
@@ -125,14 +125,11 @@ public class MissionObjectivesTests : GameTest
         Assert.Contains("Icon  [sprite MissionLocked,", Screen("Canvas/MissionsPanel/Map/Mission3"));
         Assert.Contains("Money  [text \"0\"]", Screen("Canvas/TopBar"));
 
-        // Mission1's enemies bring the drone down long before its time limit.
-        Enter("Mission1");
-        var fell = false;
-        UAV.Instance.OnDeath += (delay, weapon) => fell = true;
-        for (var i = 0; i < 90 && !Find("Canvas/MissionFailed").activeSelf; i++) Do("wait 1");
-        Assert.True(fell, "the drone did not fall");
+        // The escorted truck destroyed on its way fails the main objective.
+        Enter("Mission2");
+        Find("Units/ConvoyTruck").GetComponent<Unit>().TakeDamage(1000f, null);
+        Do("wait 5");
         Assert.Contains("Title  [text \"Mission failed\"]", Screen("Canvas/MissionFailed"));
-        Assert.DoesNotContain("Mission.Mission1\": 2", File.ReadAllText(PrefsFile));
     }
 
     // Objective.Fail mended: an escorted truck shot after reaching the base stays completed.

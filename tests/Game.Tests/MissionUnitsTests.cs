@@ -39,7 +39,7 @@ public class MissionUnitsTests : GameTest
     }
 
     [Fact]
-    public void EnemyHitsWearTheDroneDownUntilItDiesAndTheMissionIsDecided()
+    public void EnemyHitsWearTheDroneDownUntilItDiesAndTheMissionFails()
     {
         // Mission1 with the Sparrow's armour at its second level (125).
         Enter("Mission1", ",\"Upgradable.Sparrow_Armor\":1");
@@ -54,11 +54,12 @@ public class MissionUnitsTests : GameTest
         for (var i = 0; i < 120 && shares.Sum() < 1f; i++) Do("wait 1");
         Assert.Contains(shares, share => Mathf.Abs(share - 1f / 125f) < 1e-4f);
 
-        // At zero the drone dies, the noise stays, and the objective manager decides by the main objectives.
+        // At zero the drone dies, the noise stays, and with the main objectives not done the mission
+        // fails, not saved as completed.
         Do("wait 2");
         Assert.Contains("noise and scratches", Screen(Camera));
-        var done = ObjectiveManager.Instance.MainObjectives.All(objective => objective.IsComplete || objective.HasPassed);
-        Assert.Contains(done ? "MissionComplete" : "MissionFailed", Screen("Canvas"));
+        Assert.Contains("Title  [text \"Mission failed\"]", Screen("Canvas/MissionFailed"));
+        Assert.DoesNotContain("Mission.Mission1\": 2", File.ReadAllText(PrefsFile));
     }
 
     [Fact]

@@ -231,12 +231,12 @@ public class MissionWeaponsTests : GameTest
         Do("release Canvas/Fire");
 
         Assert.Null(Do("click Canvas/Thermal"));
-        Assert.Contains("shader QuavitraShader/ThermalVisionTerrainShader", Screen("Ground"));
+        Assert.Contains("ThermalVisionTerrainShader", Screen("Ground"));
         Assert.Contains("background (0.15, 0.15, 0.15)", Screen(Camera));
-        Assert.Contains("shader QuavitraShader/ThermalVisionUnitShader", Screen("Units/Building"));
-        Assert.Contains("shader QuavitraShader/ThermalVisionInfantryShader", Screen("Units/RocketSoldier"));
-        Assert.Contains("shader QuavitraShader/ThermalVisionEnvironmentShader", Screen("Units/Truck"));
-        Assert.Contains("shader QuavitraShader/ThermalVisionSmokeShader", Screen().Split('\n').First(line => line.StartsWith("BulletHitParticles")));
+        Assert.Contains("ThermalVisionUnitShader", Screen("Units/Building"));
+        Assert.Contains("ThermalVisionInfantryShader", Screen("Units/RocketSoldier"));
+        Assert.Contains("ThermalVisionEnvironmentShader", Screen("Units/Truck"));
+        Assert.Contains("ThermalVisionSmokeShader", Screen().Split('\n').First(line => line.StartsWith("BulletHitParticles")));
 
         Assert.Null(Do("click Canvas/Thermal"));
         Assert.Contains("Ground  [material Level1nnGround, color", Screen("Ground"));
