@@ -26,6 +26,26 @@ public abstract class GameTest : IDisposable
 
     protected void Restart() => HostGame.Start(PrefsFile);
 
+    // Where a point of the world shows on the screen, from the screen's centre (the crosshair).
+    protected static Vector2 ScreenOffset(Vector3 point) => MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
+
+    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it
+    // (a touchpad follows the finger's move, a joystick its offset, full at a pixel).
+    protected static void AimAt(Vector3 point)
+    {
+        var touchpad = UnityEngine.Object.FindObjectsOfType<TouchpadJoystick>().Length > 0;
+        for (var i = 0; i < 30 && ScreenOffset(point).magnitude > 12f; i++)
+        {
+            var offset = ScreenOffset(point);
+            var push = touchpad ? offset * 0.5f : offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
+            Do("touch 960 540");
+            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
+            Do("wait 0.1");
+            Do("lift");
+            Do("wait 0.5");
+        }
+    }
+
     public void Dispose()
     {
         var errors = EngineHost.ExceptionCount;

@@ -204,23 +204,4 @@ public class MissionObjectivesTests : GameTest
 
     private static string[] Markers() =>
         Screen("Canvas/TargetTracker").Split('\n').Where(line => line.Contains("Marker(Clone)")).Select(line => line.Split('(')[0].Trim()).ToArray();
-
-    private static Vector2 ScreenOffset(Vector3 point) => MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
-
-    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it
-    // (a touchpad follows the finger's move, a joystick its offset, full at a pixel).
-    private static void AimAt(Vector3 point)
-    {
-        var touchpad = Object.FindObjectsOfType<TouchpadJoystick>().Length > 0;
-        for (var i = 0; i < 30 && ScreenOffset(point).magnitude > 12f; i++)
-        {
-            var offset = ScreenOffset(point);
-            var push = touchpad ? offset * 0.5f : offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
-            Do("touch 960 540");
-            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
-            Do("wait 0.1");
-            Do("lift");
-            Do("wait 0.5");
-        }
-    }
 }

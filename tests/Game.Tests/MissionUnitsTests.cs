@@ -104,20 +104,4 @@ public class MissionUnitsTests : GameTest
         Do("click Canvas/Skip");
         Do("wait 2");
     }
-
-    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it.
-    private static void AimAt(Vector3 point)
-    {
-        for (var i = 0; i < 30; i++)
-        {
-            Vector2 offset = MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
-            if (offset.magnitude < 12f) return;
-            var push = offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
-            Do("touch 960 540");
-            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
-            Do("wait 0.1");
-            Do("lift");
-            Do("wait 0.5");
-        }
-    }
 }

@@ -274,23 +274,6 @@ public class MissionWeaponsTests : GameTest
 
     private static Unit Unit(string name) => Object.FindObjectsOfType<Unit>().First(unit => unit.name == name);
 
-    private static Vector2 ScreenOffset(Vector3 point) => MainCamera.Camera.WorldToScreenPoint(point) - new Vector3(960f, 540f, 0f);
-
-    // A finger drags the aim toward the point, less far as it nears, until the crosshair is on it.
-    private static void AimAt(Vector3 point)
-    {
-        for (var i = 0; i < 30 && ScreenOffset(point).magnitude > 12f; i++)
-        {
-            var offset = ScreenOffset(point);
-            var push = offset.normalized * Mathf.Clamp(offset.magnitude / 400f, 0.05f, 1f);
-            Do("touch 960 540");
-            Do(System.FormattableString.Invariant($"drag {960f + push.x} {540f + push.y}"));
-            Do("wait 0.1");
-            Do("lift");
-            Do("wait 0.5");
-        }
-    }
-
     // The screen points of the missile canvas's markers, as their labels show them.
     private static List<string> Markers() =>
         Screen("MissileCanvas").Split('\n').Where(line => line.Contains("At  [text")).Select(line => line.Split('"')[1]).ToList();
