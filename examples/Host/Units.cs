@@ -124,7 +124,7 @@ public static class Units
         var barrel = Make("Barrel", turret);
         barrel.transform.localPosition = new Vector3(0f, 0.3f, 2.5f);
         barrel.transform.localEulerAngles = new Vector3(-BarrelElevation, 0f, 0f);
-        Rifle(barrel, 0.2f, 3, PoolType.TankRound);
+        Rifle(barrel, 0.1f, 3, PoolType.TankRound);
         return Follow(Armed<Tank>(root, body, turret, enemy, 150f), path);
     }
 
@@ -240,7 +240,7 @@ public static class Units
     {
         var body = Body(root, new Vector3(1f, 2f, 1f), enemy ? Enemy : Ally, Animator("Infantry"));
         var weapon = Weapon(root, new Vector3(0f, 1.5f, 0.3f));
-        Rifle(weapon, 0.35f, 1, PoolType.LineRenderedBullet);
+        Rifle(weapon, 0.12f, 1, PoolType.LineRenderedBullet);
         return Armed<Infantry>(root, body, weapon, enemy, health);
     }
 

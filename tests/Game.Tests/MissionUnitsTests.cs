@@ -46,12 +46,12 @@ public class MissionUnitsTests : GameTest
         Assert.Equal("Level1", Do("scene"));
         var shares = new List<float>();
         UAV.Instance.Health.OnTakeDamage += shares.Add;
-        for (var i = 0; i < 30 && shares.Count == 0; i++) Do("wait 0.1");
+        for (var i = 0; i < 100 && shares.Count == 0; i++) Do("wait 0.1");
         // Each hit jitters the camera and shakes its pivot; a soldier's round takes 1 of the 125.
         Assert.Contains("noise and scratches", Screen(Camera));
         Do("wait 0.1");
         Assert.NotEqual(Vector3.zero, Find("DronePivot/Drone/ShakingPivot").transform.localPosition);
-        for (var i = 0; i < 120 && shares.Sum() < 1f; i++) Do("wait 1");
+        for (var i = 0; i < 300 && shares.Sum() < 1f; i++) Do("wait 1");
         Assert.Contains(shares, share => Mathf.Abs(share - 1f / 125f) < 1e-4f);
 
         // At zero the drone dies, the noise stays, and with the main objectives not done the mission
