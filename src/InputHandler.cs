@@ -40,13 +40,7 @@ public static class InputHandler
 
     public static float GetHorizontal()
     {
-        float horizontal = 0;
-        foreach (Stick stick in _sticks)
-        {
-            if (stick && stick.isActiveAndEnabled)
-                horizontal += stick.GetHorizontal();
-        }
-        return horizontal;
+        return Get2DInput().x;
     }
 
     public static Vector2 GetTouchPosition(int fingerId)

@@ -95,9 +95,7 @@ public static class MissionPools
     private static GameObject Round(PoolType type, float radius, Color color, System.Type view = null)
     {
         var root = Pooled(type);
-        var trigger = Add<SphereCollider>(root);
-        trigger.isTrigger = true;
-        trigger.radius = radius;
+        Trigger(root, radius);
         var body = Make("Body", root);
         Add<MeshRenderer>(body).sharedMaterial = Material(type.ToString(), color);
         body.AddComponent(view ?? typeof(RocketView));
@@ -109,9 +107,7 @@ public static class MissionPools
     private static T Blast<T>(GameObject root, bool chain = false) where T : Explosion
     {
         var blast = Make("Explosion", root);
-        var trigger = Add<SphereCollider>(blast);
-        trigger.isTrigger = true;
-        trigger.radius = 1f;
+        Trigger(blast, 1f);
         if (!chain) Fire(blast, "Fire");
         var explosion = Add<T>(blast);
         if (!chain) return explosion;
@@ -152,9 +148,7 @@ public static class MissionPools
     private static void Area<T>(PoolType type, float radius, float time, Color color, System.Type view, params object[] fields) where T : MonoBehaviour
     {
         var area = Pooled(type);
-        var trigger = Add<SphereCollider>(area);
-        trigger.isTrigger = true;
-        trigger.radius = radius;
+        Trigger(area, radius);
         var cloud = Make("Cloud", area);
         Add<ParticleSystem>(cloud);
         Add<MeshRenderer>(cloud).sharedMaterial = Material(type.ToString(), color);

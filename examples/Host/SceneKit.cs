@@ -41,6 +41,15 @@ public static class SceneKit
         for (var i = 0; i + 1 < fields.Length; i += 2) Set(target, (string)fields[i], fields[i + 1]);
     }
 
+    // A trigger sphere: what a blast, an area or a munition meets units and the ground with.
+    public static SphereCollider Trigger(GameObject go, float radius)
+    {
+        var trigger = go.AddComponent<SphereCollider>();
+        trigger.isTrigger = true;
+        trigger.radius = radius;
+        return trigger;
+    }
+
     public static GameObject Inactive(GameObject go)
     {
         go.SetActive(false);

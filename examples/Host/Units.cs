@@ -159,9 +159,7 @@ public static class Units
         var body = Body(root, new Vector3(1f, 1.8f, 1f), enemy ? Enemy : Color.white, Animator("Civilian"));
         var area = Make("HealingArea", root);
         area.layer = root.layer;
-        var trigger = Add<SphereCollider>(area);
-        trigger.isTrigger = true;
-        trigger.radius = radius;
+        Trigger(area, radius);
         var medic = Finish<Civilian>(root, body, enemy, 30f, false);
         Add<HealingArea>(area, "_healStructure", Structure.Organic, "_unit", medic, "_healSpeed", healSpeed);
         return medic;
