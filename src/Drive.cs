@@ -1,6 +1,11 @@
+using UnityEngine;
+
 // On wheels or tracks: faster than walking, but turns slowly.
 public class Drive : Movement
 {
-    protected override float Speed => 10f;
-    protected override float TurnRate => 2f;
+    [SerializeField] private float _speed = 10f;
+    [SerializeField] private float _turnRate = 2f;
+
+    protected override float Speed => _speed;
+    protected override float TurnRate => _turnRate;
 }

@@ -3,10 +3,12 @@ using UnityEngine;
 // Flies level at the height the unit had when it started.
 public class Fly : Movement
 {
+    [SerializeField] private float _speed = 20f;
+    [SerializeField] private float _turnRate = 3f;
     private float _height;
 
-    protected override float Speed => 20f;
-    protected override float TurnRate => 3f;
+    protected override float Speed => _speed;
+    protected override float TurnRate => _turnRate;
 
     public override void Init()
     {

@@ -19,10 +19,12 @@ public class ObjectiveManager : MonoBehaviour
     [SerializeField] private Objective[] _optionalUnfailableObjectives = new Objective[0];
     [SerializeField] private GameObject _missionCompletePanel;
     [SerializeField] private GameObject _missionFailedPanel;
+    // The mission this scene is played for.
+    [SerializeField] private MissionData _missionData;
 
     private bool _missionOver;
 
-    public MissionData MissionData => SaveManager.Instance.CurrentMission;
+    public MissionData MissionData => _missionData;
     public Objective[] MainObjectives => _mainObjectives;
     public Objective[] UnfailableObjectives => _unfailableObjectives;
     public Objective[] OptionalObjectives => _optionalObjectives;

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Does nothing for a locked selected mission; otherwise starts it.
+/// Does nothing for a locked selected mission; otherwise starts it as the tab bar's start button
+/// does: a tutorial in its own scene, any other through the intro flight ("TpsLevel").
 /// </summary>
 public class StartMissionButton : ButtonComponent
 {
@@ -12,6 +13,7 @@ public class StartMissionButton : ButtonComponent
         {
             return;
         }
-        MissionManager.Instance.StartMission();
+        var mission = MissionManager.Instance.SelectedMission;
+        MissionManager.Instance.LoadScene(mission.Name.StartsWith("Tutorial") ? mission.SceneName : "TpsLevel");
     }
 }

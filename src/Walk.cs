@@ -1,6 +1,11 @@
+using UnityEngine;
+
 // On foot: slow, but turns quickly.
 public class Walk : Movement
 {
-    protected override float Speed => 4f;
-    protected override float TurnRate => 10f;
+    [SerializeField] private float _speed = 4f;
+    [SerializeField] private float _turnRate = 10f;
+
+    protected override float Speed => _speed;
+    protected override float TurnRate => _turnRate;
 }

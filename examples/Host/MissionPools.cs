@@ -65,9 +65,11 @@ public static class MissionPools
         Bomb<Bomb, FlamingExplosion>(PoolType.FlamingBomb, 5f, false);
         Bomb<Bomb, SmokingExplosion>(PoolType.SmokingBomb, 5f, false);
 
-        // A mine waits for the next unit that walks or drives into its trigger.
+        // A mine waits for the next unit that walks or drives into its trigger; its blast is as wide.
         var mine = Round(PoolType.Mine, 8f, new Color(0.3f, 0.3f, 0.2f));
-        Set(Blast<DamagedExplosion>(mine), "_damage", 100);
+        var mineBlast = Blast<DamagedExplosion>(mine);
+        Set(mineBlast, "_damage", 100);
+        mineBlast.SetScale(8f);
         Add<Explosive>(mine);
         Add<MineArea>(mine);
 

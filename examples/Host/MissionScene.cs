@@ -49,7 +49,7 @@ public static class MissionScene
     private static readonly Dictionary<string, Action<Parts>> _objectives = new Dictionary<string, Action<Parts>>();
 
     // A mission's units and objectives, built into its scene after the drone (a later call replaces an
-    // earlier one). Without units the scene holds a few test targets near the centre.
+    // earlier one).
     public static void Register(string sceneName, Action<Parts> units = null, Action<Parts> objectives = null)
     {
         if (units != null) _units[sceneName] = units;
@@ -79,7 +79,7 @@ public static class MissionScene
         Add<UpgradeManager>(Make("UpgradeManager", managers));
         Add<LanguageManager>(Make("LanguageManager", managers));
         Add<UnitManager>(Make("UnitManager", managers));
-        parts.ObjectiveManager = Add<ObjectiveManager>(Make("ObjectiveManager", managers));
+        parts.ObjectiveManager = Add<ObjectiveManager>(Make("ObjectiveManager", managers), "_missionData", parts.Mission);
         Add<KillListener>(Make("KillListener", managers));
         var vision = Add<VisionManager>(Make("VisionManager", managers));
         if (parts.Mission.Tutorial)
@@ -114,11 +114,8 @@ public static class MissionScene
 
         parts.Units = Make("Units").transform;
         parts.Objectives = Make("Objectives").transform;
-        (_units.TryGetValue(level.Scene, out var units) ? units : TestTargets)(parts);
-        // The EMP's sparks show on every unit it can stun.
-        foreach (var ai in parts.Units.GetComponentsInChildren<UnitAI>(true))
-            if (!ai.GetComponent<EmpView>()) Add<EmpView>(ai.gameObject);
-        if (_objectives.TryGetValue(level.Scene, out var objectives)) objectives(parts);
+        _units[level.Scene](parts);
+        _objectives[level.Scene](parts);
 
         MissionHud.Build(parts, vision, weapons);
         MainMenuScene.LoadingCanvas();
@@ -241,14 +238,5 @@ public static class MissionScene
         else Add<DynamicJoystick>(joystick);
         Add<InertiaJoystick>(joystick, "_cameraDamp", new FloatVariable { name = "CameraDamp", Value = 8f });
         if (level.Gyro) Add<Gyrostick>(Make("Gyrostick"));
-    }
-
-    // Until a mission's own units are registered: plain targets near the centre that do not shoot (a
-    // truck, a building), and a soldier whose rockets home on the drone.
-    public static void TestTargets(Parts parts)
-    {
-        Units.Truck(parts.Units, new Vector3(-6f, 0f, -4f), true);
-        Units.Building(parts.Units, new Vector3(6f, 0f, 4f), true, new Vector3(6f, 4f, 6f));
-        Units.RocketSoldier(parts.Units, new Vector3(30f, 0f, 20f), parts.Drone.transform);
     }
 }

@@ -46,6 +46,39 @@ public abstract class GameTest : IDisposable
         }
     }
 
+    // A new start past the first play, the mission playable, with these saved ints and strings (and
+    // the mission's units and objectives swapped for these units), on into the mission's scene.
+    protected void Enter(string mission, string ints = "", string strings = "", Action<MissionScene.Parts> units = null)
+    {
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Mission." + mission + "\":1" + ints + "},\"strings\":{\"Name\":\"Ace\"" + strings + "}}");
+        Restart();
+        var scene = Resources.Load<MissionData>("Data/Missions/" + mission).SceneName;
+        if (units != null) MissionScene.Register(scene, units, parts => { });
+        Do("click Canvas/Start");
+        Fly(mission);
+        Assert.Equal(scene, Do("scene"));
+    }
+
+    // From the HangarMenu: the mission picked on the map and started, and its intro flight skipped
+    // into the mission's scene (unless kept).
+    protected static void Fly(string mission, bool skip = true)
+    {
+        foreach (var tap in new[] { "Tabs/Missions", "MissionsPanel/Map/" + mission, "Tabs/Start", "Tabs/Start" }) Do("click Canvas/" + tap);
+        if (!skip) return;
+        Do("wait 3.5");
+        Do("click Canvas/Skip");
+        Do("wait 2");
+    }
+
+    // Plain targets near the centre that do not shoot (a truck, a building), and a soldier whose
+    // rockets home on the drone.
+    protected static void TestTargets(MissionScene.Parts parts)
+    {
+        Units.Truck(parts.Units, new Vector3(-6f, 0f, -4f), true);
+        Units.Building(parts.Units, new Vector3(6f, 0f, 4f), true, new Vector3(6f, 4f, 6f));
+        Units.RocketSoldier(parts.Units, new Vector3(30f, 0f, 20f), parts.Drone.transform);
+    }
+
     public void Dispose()
     {
         var errors = EngineHost.ExceptionCount;

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +6,10 @@ public class IntroFlightTests : GameTest
     [Fact]
     public void IntroFlightTurnsPlaysTheRadioAndSkipsIntoTheMission()
     {
-        StartFromHangar("Mission1");
+        PlayerPrefs.SetInt("FirstPlay", 0);
+        Do("click Canvas/Start");
+        Fly("Mission1", skip: false);
+        Do("wait 0.5");
         Assert.Equal("TpsLevel", Do("scene"));
         Assert.Contains("[audio Mission1DroneOnline playing]", Screen("Managers"));
         Assert.Contains("Subtitle  [text \"Drone online. Sensors are up.\"]", Screen("Managers"));
@@ -46,17 +48,4 @@ public class IntroFlightTests : GameTest
     }
 
     private static float Yaw(Transform t) => t.eulerAngles.y > 180f ? t.eulerAngles.y - 360f : t.eulerAngles.y;
-
-    private void StartFromHangar(string mission)
-    {
-        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0}}");
-        Restart();
-        Do("click Canvas/Start");
-        Do("wait 0.5");
-        Do("click Canvas/Tabs/Missions");
-        Do("click Canvas/MissionsPanel/Map/" + mission);
-        Do("click Canvas/Tabs/Start");
-        Do("click Canvas/Tabs/Start");
-        Do("wait 0.5");
-    }
 }

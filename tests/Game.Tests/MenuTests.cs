@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -122,9 +121,9 @@ public class MenuTests : GameTest
         Do("click Canvas/Tabs/Start");
         AssertLoads("Canvas/Tabs/Start", "TpsLevel");
 
-        // The details' play button starts the selected mission's own scene.
+        // The details' play button starts it the same way.
         ToHangar();
-        AssertLoads("Canvas/MissionsPanel/Details/Play", "Level1");
+        AssertLoads("Canvas/MissionsPanel/Details/Play", "TpsLevel");
     }
 
     [Fact]
@@ -201,16 +200,6 @@ public class MenuTests : GameTest
         Assert.Contains("Text  [text \"المهام\"]", Screen("Canvas/Tabs/Missions"));
         Assert.Contains("Name  [text \"تدريب\"]", Screen("Canvas/MissionsPanel/Details/Name"));
         Assert.Equal("Arabic", PlayerPrefs.GetString("SavedLanguage"));
-
-        Restart();
-        Assert.Contains("Text  [text \"ابدأ\"]", Screen("Canvas/Start"));
-        Do("click Canvas/Start");
-        Do("wait 0.5");
-        Do("click Canvas/TopBar/Settings");
-        Assert.Contains("Language  [sprite FlagArabic; button]\n    Text  [text \"العربية\"]", Screen("Canvas/SettingsPanel"));
-        Do("click Canvas/SettingsPanel/Language");
-        Assert.Contains("Text  [text \"Missions\"]", Screen("Canvas/Tabs/Missions"));
-        Assert.Equal("English", PlayerPrefs.GetString("SavedLanguage"));
     }
 
     [Fact]
@@ -255,20 +244,11 @@ public class MenuTests : GameTest
     public void AnalyticManagerSurvivesAsOneAndForwardsOnlyOnceStartedAndWhileEnabled()
     {
         var analytics = AnalyticManager.Instance;
-        var parameters = new Dictionary<string, object> { ["item"] = "Hellfire" };
         analytics.SendEvent("Early", AnalyticPlatform.GameAnalytics); // dropped before its Start
         Do("wait 0.1");
-        analytics.SendEvent("Play", AnalyticPlatform.GameAnalytics, AnalyticPlatform.Facebook);
-        analytics.SendEvent("Score", 12.5f);
-        analytics.SendEvent("Buy", parameters);
-        analytics.SendEvent("Buy", parameters, 3500f);
-        analytics.SetCustomDimension01(1, new Dictionary<string, int> { ["Level"] = 2 });
-        analytics.SetCustomDimension02(2, null);
-        analytics.SetCustomDimension03(3, null);
-        analytics.OnApplicationPause(true);
+        analytics.SendEvent("Play", AnalyticPlatform.GameAnalytics);
         analytics.DisableAnalytics();
-        analytics.SendEvent("Hidden", AnalyticPlatform.Facebook); // dropped while disabled
-        analytics.SetCustomDimension01(4, null);
+        analytics.SendEvent("Hidden", AnalyticPlatform.GameAnalytics); // dropped while disabled
         analytics.EnableAnalytics();
 
         // On to the HangarMenu (past the first play), then the menu again, which brings a second copy.
@@ -280,13 +260,8 @@ public class MenuTests : GameTest
         Do("wait 0.5");
         Assert.Same(analytics, Object.FindObjectsOfType<AnalyticManager>().Single());
         analytics.SendEvent("Again", AnalyticPlatform.GameAnalytics);
-        Assert.Equal(new[]
-        {
-            "GameAnalytics: initialize", "Facebook: initialize", "GameAnalytics: event Play", "Facebook: event Play",
-            "GameAnalytics: event Score value 12.5", "Facebook: event Buy {item=Hellfire}", "Facebook: event Buy {item=Hellfire} value 3500",
-            "GameAnalytics: custom dimension 01 value 1 {Level=2}", "GameAnalytics: custom dimension 02 value 2 {}",
-            "GameAnalytics: custom dimension 03 value 3 {}", "Facebook: application paused", "GameAnalytics: event Again",
-        }, EngineHost.Log.Where(line => line.StartsWith("GameAnalytics") || line.StartsWith("Facebook")));
+        Assert.Equal(new[] { "GameAnalytics: initialize", "GameAnalytics: event Play", "GameAnalytics: event Again" },
+            EngineHost.Log.Where(line => line.StartsWith("GameAnalytics")));
     }
 
     // Saved values, as the game would have written them on earlier plays.

@@ -79,8 +79,9 @@ public class MissionObjectivesTests : GameTest
     public void TheTutorialFliesItsLoadoutEndsOnceEachWeaponFiredAndLeadsOnToTheHangar()
     {
         // A first play at level 2 with 25 experience: the tutorial's 175 (the mission, its weapons and
-        // no damage) reach the level's 200 exactly, which is not yet a level up.
-        File.WriteAllText(PrefsFile, "{\"ints\":{\"Level\":2,\"Experience\":25}}");
+        // no damage) reach the level's 200 exactly, which is not yet a level up. Another mission picked
+        // on the map (after a lost tutorial) leaves the start's tutorial as it is.
+        File.WriteAllText(PrefsFile, "{\"ints\":{\"Level\":2,\"Experience\":25},\"strings\":{\"MissionName\":\"Mission1\"}}");
         Restart();
         Do("click Canvas/Start");
         Do("wait 1");
@@ -154,7 +155,7 @@ public class MissionObjectivesTests : GameTest
     public void AKilledTruckCountsForAnObjectiveOnTrucks()
     {
         KillEnemyTypeObjective trucks = null;
-        MissionScene.Register("Level1nn", MissionScene.TestTargets, parts => trucks =
+        MissionScene.Register("Level1nn", TestTargets, parts => trucks =
             SceneKit.Add<KillEnemyTypeObjective>(SceneKit.Make("KillTruck", parts.Objectives), "_unitType", UnitType.Truck, "_killAmount", 1));
         Do("click Canvas/Start");
         Do("wait 1");
@@ -164,24 +165,6 @@ public class MissionObjectivesTests : GameTest
         for (var i = 0; i < 20 && !trucks.IsComplete; i++) Do("wait 0.25");
         Assert.True(trucks.IsComplete, "the truck's death did not count");
     }
-
-    // From the hangar through the intro flight into the mission's scene, the mission playable and selected.
-    private void Enter(string mission)
-    {
-        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Mission." + mission + "\":1},\"strings\":{\"MissionName\":\"" + mission + "\"}}");
-        Restart();
-        Do("click Canvas/Start");
-        Do("click Canvas/Tabs/Missions");
-        Do("click Canvas/MissionsPanel/Map/" + mission);
-        Do("click Canvas/Tabs/Start");
-        Do("click Canvas/Tabs/Start");
-        Do("wait 3.5");
-        Do("click Canvas/Skip");
-        Do("wait 2");
-        Assert.Equal(SceneOf(mission), Do("scene"));
-    }
-
-    private static string SceneOf(string mission) => Resources.Load<MissionData>("Data/Missions/" + mission).SceneName;
 
     // The objective menu's rows as shown: a heading's or objective's text, its progress and its mark.
     private static (string Text, string Progress, string Mark)[] Menu()

@@ -43,7 +43,6 @@ public class MissionUnitsTests : GameTest
     {
         // Mission1 with the Sparrow's armour at its second level (125).
         Enter("Mission1", ",\"Upgradable.Sparrow_Armor\":1");
-        Assert.Equal("Level1", Do("scene"));
         var shares = new List<float>();
         UAV.Instance.Health.OnTakeDamage += shares.Add;
         for (var i = 0; i < 100 && shares.Count == 0; i++) Do("wait 0.1");
@@ -93,15 +92,4 @@ public class MissionUnitsTests : GameTest
     }
 
     private static Unit[] Spawned() => Object.FindObjectsOfType<Unit>().Where(unit => unit.name == "Infantry(Clone)").ToArray();
-
-    // From the hangar through the intro flight into the mission's scene, with these saved ints.
-    private void Enter(string mission, string ints = "")
-    {
-        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0,\"Mission." + mission + "\":1" + ints + "},\"strings\":{\"MissionName\":\"" + mission + "\"}}");
-        Restart();
-        foreach (var tap in new[] { "Start", "Tabs/Missions", "MissionsPanel/Map/" + mission, "Tabs/Start", "Tabs/Start" }) Do("click Canvas/" + tap);
-        Do("wait 3.5");
-        Do("click Canvas/Skip");
-        Do("wait 2");
-    }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -150,11 +149,11 @@ public class MissionWeaponsTests : GameTest
 
     [Theory]
     // Each bomb's damage at level 0, on the truck's 80 health: the plain bomb's, the air burst's chain,
-    // the mine that the truck sets off.
-    [InlineData("Mk82", 150f, "Crater  [material Crater")]
-    [InlineData("Skyburst", 120f, "Blast3  [material Fire")]
-    [InlineData("Minelayer", 100f, "Mine(Clone)")]
-    public void FireDropsTheEquippedBombOntoTheCrosshair(string bomb, float damage, string shows)
+    // the mine laid beside the truck that the truck sets off.
+    [InlineData("Mk82", 150f, "Crater  [material Crater", 0f)]
+    [InlineData("Skyburst", 120f, "Blast3  [material Fire", 0f)]
+    [InlineData("Minelayer", 100f, "Mine(Clone)", 5f)]
+    public void FireDropsTheEquippedBombOntoTheCrosshair(string bomb, float damage, string shows, float aside)
     {
         Mission1(",\"Upgradable.Sparrow_MaxWeapons\":2", ",\"SavedBomb\":\"" + bomb + "\"");
         var truck = Unit("Truck");
@@ -162,7 +161,7 @@ public class MissionWeaponsTests : GameTest
         truck.Health.OnTakeDamage += hits.Add;
         Assert.Null(Do("click Canvas/Weapons/Bombs"));
         Do("wait 1");
-        AimAt(truck.Body.position);
+        AimAt(truck.Body.position + Vector3.right * aside);
         Do("click Canvas/Fire");
         Do("wait 2.5");
         Assert.Contains(shows, Screen());
@@ -248,29 +247,15 @@ public class MissionWeaponsTests : GameTest
     // A first play goes from the main menu's start straight into the tutorial's scene.
     private static void Tutorial()
     {
-        MissionScene.Register("Level1nn", MissionScene.TestTargets, parts => { });
+        MissionScene.Register("Level1nn", TestTargets, parts => { });
         Do("click Canvas/Start");
         Do("wait 1");
         Assert.Equal("Level1nn", Do("scene"));
     }
 
-    // From the hangar through the intro flight into Mission1, with these saved ints and strings, and
-    // these units (the test targets if none).
-    private void Mission1(string ints = "", string strings = "", System.Action<MissionScene.Parts> units = null)
-    {
-        File.WriteAllText(PrefsFile, "{\"ints\":{\"FirstPlay\":0" + ints + "},\"strings\":{\"MissionName\":\"Mission1\"" + strings + "}}");
-        Restart();
-        MissionScene.Register("Level1", units ?? MissionScene.TestTargets, parts => { });
-        Do("click Canvas/Start");
-        Do("click Canvas/Tabs/Missions");
-        Do("click Canvas/MissionsPanel/Map/Mission1");
-        Do("click Canvas/Tabs/Start");
-        Do("click Canvas/Tabs/Start");
-        Do("wait 3.5");
-        Do("click Canvas/Skip");
-        Do("wait 2");
-        Assert.Equal("Level1", Do("scene"));
-    }
+    // Mission1 with these saved ints and strings, and these units (the test targets if none).
+    private void Mission1(string ints = "", string strings = "", System.Action<MissionScene.Parts> units = null) =>
+        Enter("Mission1", ints, strings, units ?? TestTargets);
 
     private static Unit Unit(string name) => Object.FindObjectsOfType<Unit>().First(unit => unit.name == name);
 
