@@ -17,6 +17,8 @@ public class HangarPanel : TabbedPanel
 	private LoadoutList _missileList;
 	[SerializeField]
 	private LoadoutList _bombList;
+	[SerializeField]
+	private LoadoutList _droneList;
 	private Dictionary<LoadoutListType, LoadoutList> _listDictionary;
 
 	private void Awake()
@@ -43,6 +45,7 @@ public class HangarPanel : TabbedPanel
 		_listDictionary[LoadoutListType.Cannon] = _cannonList;
 		_listDictionary[LoadoutListType.Missile] = _missileList;
 		_listDictionary[LoadoutListType.Bomb] = _bombList;
+		_listDictionary[LoadoutListType.Drone] = _droneList;
 
 		_loadoutPanel.OnClose += CloseLoadoutLists;
 	}

@@ -8,7 +8,7 @@ using RTLTMPro;
 public class LoadoutButton : ButtonComponent
 {
     private ScrollSnap _scrollSnap;
-    [HideInInspector] public WeaponData WeaponData;
+    [HideInInspector] public LoadoutData WeaponData;
 
     [SerializeField] private Image _tickImage;
     [SerializeField] private Image _lockImage;
@@ -22,7 +22,7 @@ public class LoadoutButton : ButtonComponent
     [SerializeField] private RTLTextMeshPro _textPro;
     [SerializeField] private LocalizedText _titleText;
 
-    public void Init(WeaponData type , ScrollSnap scrollSnap)
+    public void Init(LoadoutData type , ScrollSnap scrollSnap)
     {
         _scrollSnap = scrollSnap;
 

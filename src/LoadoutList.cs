@@ -43,12 +43,11 @@ public abstract class LoadoutList : MonoBehaviour
 
     protected void CreateButtons<T>(Dictionary<string, T> dictionary)
     {
-        // Each value is cast with "as", so an entry that is not a WeaponData becomes null.
-        List<WeaponData> weaponDatas = new List<WeaponData>();
+        List<LoadoutData> weaponDatas = new List<LoadoutData>();
 
-        //Convert Values to WeaponData type
+        //Convert Values to LoadoutData type
         foreach (var item in dictionary.Values.ToList())
-            weaponDatas.Add(item as WeaponData);
+            weaponDatas.Add(item as LoadoutData);
 
         //Order by price
         weaponDatas = weaponDatas.OrderBy(o => o.Price).ToList();

@@ -2,5 +2,6 @@ public enum LoadoutListType
 {
 	Cannon,
 	Missile,
-	Bomb
+	Bomb,
+	Drone
 }

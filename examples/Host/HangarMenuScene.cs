@@ -168,7 +168,7 @@ public static class HangarMenuScene
     }
 
     // The hangar tab: the main panel with the saved drone and its weapon slots (each opens its list),
-    // the loadout panel with the three lists and what follows the displayed loadout, and the purchase
+    // the loadout panel with the four lists and what follows the displayed loadout, and the purchase
     // and upgrade panels over them. The loadout panel comes first: HangarPanel takes the first
     // LoadoutImage in its children as the loadout panel's image (the slots' images are LoadoutImages too).
     private static TabbedPanel Hangar(GameObject canvas)
@@ -180,6 +180,7 @@ public static class HangarMenuScene
         var purchasePanel = PurchasePanel(panel);
 
         Add<CloseLoadoutButton>(Button(UI("Header", loadoutPanel), "Close"));
+        var drones = LoadoutList<DroneList>(loadoutPanel, "DroneList");
         var cannons = LoadoutList<CannonList>(loadoutPanel, "CannonList");
         var missiles = LoadoutList<MissileList>(loadoutPanel, "MissileList");
         var bombs = LoadoutList<BombList>(loadoutPanel, "BombList");
@@ -206,20 +207,19 @@ public static class HangarMenuScene
             "_buttonSound", Sound(UI("ButtonSound", choose), "ButtonClick"));
         Add<LoadoutPanel>(loadoutPanel);
 
-        // The saved drone and its slots: one to three by its MaxWeapons; the add-slot button
-        // upgrades that (the drone is the default one: the hangar has no drone list).
-        var drone = Asset<DroneData>("Data/Hangar/Drones/Sparrow");
+        // The saved drone (a tap opens the drone list) and its slots: one to three by its MaxWeapons.
+        // The add-slot button, shown below three, opens the drone list too, where the slots are
+        // upgraded or a drone with more is bought.
         var droneImage = Image(mainPanel, "Drone").gameObject;
         Loaded<DroneImage>(droneImage, "DisplayType", DisplayType.Selected, "_large", true);
         Loaded<DroneText>(Label(droneImage, "Name", bold: true).gameObject, "DisplayType", DisplayType.Selected);
-        Loaded<UpgradableText>(Stat(droneImage, "Slots", Words("SlotsCaption", "Weapon slots", "فتحات الأسلحة")), "_upgradable", drone.MaxWeapons);
+        Add<LoadoutListButton>(droneImage, "_loadoutType", LoadoutListType.Drone);
         var slots = UI("Slots", mainPanel);
         var cannon = Slot<CannonImage, CannonText, CannonTypeText>(slots, "Cannon", LoadoutListType.Cannon);
         var missile = Slot<MissileImage, MissileText, MissileTypeText>(slots, "Missile", LoadoutListType.Missile);
         var bomb = Slot<BombImage, BombText, BombTypeText>(slots, "Bomb", LoadoutListType.Bomb);
         var addSlot = Button(slots, "AddSlot", Words("AddSlot", "Add slot", "أضف فتحة"));
-        Loaded<UpgradablePriceText>(Label(addSlot, "Price").gameObject, "_upgradable", drone.MaxWeapons);
-        Add<UpgradeButton>(addSlot, "_loadoutType", drone, "_upgradable", drone.MaxWeapons, "_upgradePurchasePanel", upgradePanel);
+        Add<LoadoutListButton>(addSlot, "_loadoutType", LoadoutListType.Drone);
         Add<WeaponConstrainer>(slots, "_cannon", cannon, "_missile", missile, "_bomb", bomb, "_purchaseButton", addSlot.transform);
 
         return Add<HangarPanel>(panel,
@@ -227,7 +227,8 @@ public static class HangarMenuScene
             "_loadoutPanel", loadoutPanel.GetComponent<LoadoutPanel>(),
             "_cannonList", cannons,
             "_missileList", missiles,
-            "_bombList", bombs);
+            "_bombList", bombs,
+            "_droneList", drones);
     }
 
     // A graphic that shows the save at once (UILoader loads it) and then follows its events.

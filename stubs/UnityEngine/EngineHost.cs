@@ -104,12 +104,20 @@ namespace UnityEngine
         public static void SetAcceleration(Vector3 acceleration) => Input.acceleration = acceleration;
 
         // A slash path from a root of the loaded scene or the DontDestroyOnLoad set; inactive objects too.
+        // A step NAME#N is the N-th of the siblings named NAME (the first without it).
         public static GameObject Find(string path)
         {
-            string[] names = path.Trim('/').Split('/');
-            GameObject go = Engine.SceneRoots().FirstOrDefault(r => r.name == names[0]);
-            for (int i = 1; go != null && i < names.Length; i++)
-                go = go._transform.children.Select(c => c.gameObject).FirstOrDefault(c => c.name == names[i]);
+            IEnumerable<GameObject> siblings = Engine.SceneRoots();
+            GameObject go = null;
+            foreach (string step in path.Trim('/').Split('/'))
+            {
+                string[] parts = step.Split('#');
+                int n = 1;
+                if (parts.Length > 1 && !int.TryParse(parts[1], out n)) return null;
+                go = siblings.Where(s => s.name == parts[0]).ElementAtOrDefault(n - 1);
+                if (go == null) return null;
+                siblings = go._transform.children.Select(c => c.gameObject);
+            }
             return go;
         }
 

@@ -95,34 +95,53 @@ public class HangarTests : GameTest
         Assert.Contains("fill 1.00", bar);
         Assert.DoesNotContain("Upgrade", bar);
 
+        // The add-slot button opens the drone list, where the slots' upgrade is refused for want of money.
         Do("click " + Loadout + "Header/Close");
         Do("click " + Slots + "AddSlot");
+        Do("click " + Loadout + "Bars/Bar(Clone)#3/Upgrade");
         Do("click " + Panel + "UpgradePanel/Accept");
         Assert.Contains("Not enough money", Screen(Panel + "UpgradePanel/InsufficientFunds"));
         Assert.Equal("100", Pref("ints", "Money"));
-        Assert.Contains("Value  [text \"1\"]", Screen(Panel + "MainPanel/Drone"));
+        Assert.DoesNotContain("Missile", Screen(Slots));
     }
 
+    // The drone list by price; Falcon, bought, is equipped and shows on the main panel with its two
+    // slots; its flares (the second bar) and its third slot upgrade; the mission flies it.
     [Fact]
-    public void DroneSlotsFollowTheMaxWeaponsUpgrade()
+    public void TheDroneListBuysAndUpgradesTheDroneThatFlies()
     {
-        OpenHangar("\"Money\":2000");
-        Assert.DoesNotContain("Missile", Screen(Slots));
-        Assert.Contains("Price  [text \"400\"]", Screen(Slots + "AddSlot"));
-        Do("click " + Slots + "AddSlot");
-        Do("click " + Panel + "UpgradePanel/Accept");
-        Do("wait 5");
-        Assert.Contains("Missile  [sprite Slot; button]", Screen(Slots));
+        OpenHangar("\"Money\":2500");
+        Do("click " + Panel + "MainPanel/Drone");
+        Assert.Matches("Sparrow\"]\\s+Type.*\\s+Tick[\\s\\S]*Falcon\"]\\s+Type.*\\s+Lock[\\s\\S]*Eagle\"]\\s+Type.*\\s+Lock", Screen(Loadout + "DroneList/Scroll/Content"));
+        Do("click " + Loadout + "DroneList/Scroll/Content/Loadout(Clone)#2");
+        Do("click " + Loadout + "Choose");
+        Do("click " + Panel + "PurchasePanel/Accept");
+        Assert.Equal("Falcon", Pref("strings", "SavedDrone"));
+        Upgrade("#2");
+        Assert.Matches("Drone  \\[sprite FalconLarge; button]\\s+Name  \\[text \"Falcon\"][\\s\\S]*Missile[\\s\\S]*AddSlot", Screen(Panel + "MainPanel"));
         Assert.DoesNotContain("Bomb", Screen(Slots));
-        Assert.Contains("Price  [text \"800\"]", Screen(Slots + "AddSlot"));
-
         Do("click " + Slots + "AddSlot");
-        Do("click " + Panel + "UpgradePanel/Accept");
-        Do("wait 5");
+        Upgrade("#3");
+        Assert.Equal("400", Pref("ints", "Money"));
         Assert.Contains("Bomb  [sprite Slot; button]", Screen(Slots));
         Assert.DoesNotContain("AddSlot", Screen(Slots));
-        Assert.Contains("Value  [text \"3\"]", Screen(Panel + "MainPanel/Drone"));
-        Assert.Equal("2", Pref("ints", "Upgradable.Sparrow_MaxWeapons"));
+
+        Fly("Mission1");
+        var share = 0f;
+        UAV.Instance.Health.OnTakeDamage += taken => share = taken;
+        UAV.Instance.Health.TakeDamage(30f);
+        Assert.Equal(30f / 150f, share, 4);
+        Assert.Equal(4, Find("DronePivot/Drone/Flares").GetComponent<UAVFlareResource>().Ammo);
+        Assert.Equal(3, UAV.Instance.Weapons.Count);
+    }
+
+    // The displayed loadout's bar upgraded, and the loadout panel closed.
+    private static void Upgrade(string bar)
+    {
+        Do("click " + Loadout + "Bars/Bar(Clone)" + bar + "/Upgrade");
+        Do("click " + Panel + "UpgradePanel/Accept");
+        Do("wait 5");
+        Do("click " + Loadout + "Header/Close");
     }
 
     private void ShowLancerPurchase()
