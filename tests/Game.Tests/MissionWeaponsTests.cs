@@ -5,8 +5,8 @@ using Xunit;
 
 // The drone's aim, weapons, flares and thermal vision in the mission scenes: the tutorial's on a
 // first play (its loadout at the top level: Vulcan, Talon, Mk82, four flares), Mission1's from the
-// hangar with the saved drone and bomb. The missions' units and objectives are swapped for the
-// scenes' test targets: an enemy truck (80 health) and building (200) near the centre, and a rocket
+// hangar with the saved drone and bomb. The missions' units and objectives are swapped for
+// GameTest's test targets: an enemy truck (80 health) and building (200) near the centre, and a rocket
 // soldier (or, for the bombs' areas, a tank driving through the centre).
 public class MissionWeaponsTests : GameTest
 {
