@@ -36,12 +36,10 @@ public class CrosshairRay : MonoBehaviour, IComparer<Unit>
     }
 
     /// <summary>
-    /// Sorts by distance to the crosshair hit; it never returns zero, even for equal distances.
+    /// Sorts by distance to the crosshair hit; equal distances compare as zero.
     /// </summary>
     public int Compare(Unit a, Unit b)
     {
-        if (Vector3.Distance(a.transform.position, HitPosition) < Vector3.Distance(b.transform.position, HitPosition))
-            return -1;
-        return 1;
+        return Vector3.Distance(a.transform.position, HitPosition).CompareTo(Vector3.Distance(b.transform.position, HitPosition));
     }
 }

@@ -13,6 +13,7 @@ public class EscortAllyObjective : Objective, ITrackable
 	protected override void Awake()
 	{
 		base.Awake();
+		OnTargetChange += (unit) => { };
 		_waypointReached = false;
 		Unit.SetAsBoss(Unit);
 

@@ -22,8 +22,8 @@ public class FlareRound : HomingMissile
 	protected override void Update()
 	{
 		base.Update();
-		// Goes off if its missile goes off first, so no flare is left flying.
-		if ((bool)_targetEnemyMissile && _targetEnemyMissile.HasExploded)
+		// Goes off once if its missile goes off first, so no flare is left flying.
+		if ((bool)_targetEnemyMissile && _targetEnemyMissile.HasExploded && !HasExploded)
 		{
 			Explode();
 		}

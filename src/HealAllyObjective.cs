@@ -16,6 +16,7 @@ public class HealAllyObjective : Objective, ITrackable
 	protected override void Awake()
 	{
 		base.Awake();
+		OnTargetChange += (unit) => { };
 		// Complete only runs when the reported percent is approximately 1, so a partial heal does
 		// nothing.
 		_unit.Health.OnPercentChange += (percent) => CheckHealth(percent);

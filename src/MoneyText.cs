@@ -12,6 +12,7 @@ public class MoneyText : TextComponent {
     private void Start() {
         SetText(Player.Instance.Money.Amount.ToString("N0"));
         _targetMoney = Player.Instance.Money.Amount;
+        _currentMoney = _targetMoney;
         Player.Instance.Money.OnChange += (int amount) => OnChange(amount);
     }
 

@@ -13,6 +13,7 @@ public class MustSurviveObjective : Objective, ITrackable
 	protected override void Awake()
 	{
 		base.Awake();
+		OnTargetChange += (unit) => { };
 		Survivor.OnDeath += (delay, weapon) => Fail();
 	}
 

@@ -12,6 +12,7 @@ public class PreventEnemyObjective : Objective, ITrackable
 	protected override void Awake()
 	{
 		base.Awake();
+		OnTargetChange += (unit) => { };
 		_waypointReached = false;
 		Unit.SetAsBoss(Unit);
 

@@ -83,7 +83,7 @@ public class Resource : MonoBehaviour
 		{
 			_reloadTimer += Time.deltaTime;
 			UpdateCooldown(_reloadTimer);
-			if (_reloadTimer > _reloadTime)
+			if (_reloadTimer >= _reloadTime)
 			{
 				Add();
 				return;

@@ -13,8 +13,7 @@ public class SmokeArea : MonoBehaviour
     }
 
     /// <summary>
-    /// Reapplies the slowdown every frame while inside, so a unit may be added to the list many
-    /// times.
+    /// Reapplies the slowdown every frame while inside; a unit is listed once.
     /// </summary>
     private void OnTriggerStay(Collider other)
     {
@@ -26,7 +25,8 @@ public class SmokeArea : MonoBehaviour
         if (unit)
         {
             unit.SlowDown(_slowDownFactor);
-            _slowedUnits.Add(unit);
+            if (!_slowedUnits.Contains(unit))
+                _slowedUnits.Add(unit);
         }
     }
 
@@ -40,7 +40,6 @@ public class SmokeArea : MonoBehaviour
         if (unit)
         {
             unit.EndSlowDown();
-            // Remove takes out one entry; Contains only guards the empty case.
             if(_slowedUnits.Contains(unit))
                 _slowedUnits.Remove(unit);
         }

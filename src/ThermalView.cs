@@ -108,6 +108,8 @@ public class ThermalView : MonoBehaviour
     void OnDestroy()
     {
         RemoveDelegate();
+        foreach (Material thermalMaterial in ThermalMaterials)
+            Destroy(thermalMaterial);
     }
 
     void RemoveDelegate()

@@ -13,6 +13,7 @@ public class TrackableUnit : MonoBehaviour, ITrackable
 
 	private void Awake()
 	{
+		OnTargetChange += (unit) => { };
 		_unit.SetAsBoss(Boss);
 	}
 

@@ -19,7 +19,9 @@ public class Waypoint : MonoBehaviour, ITrigger
 
     private void OnTriggerEnter(Collider other)
     {
-        // Any collider without a rigidbody throws here.
+        if (!other.attachedRigidbody)
+            return;
+
         Unit unit = other.attachedRigidbody.GetComponent<Unit>();
         if (unit)
         {

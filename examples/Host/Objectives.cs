@@ -149,7 +149,7 @@ public static class MissionObjectives
         Add<TargetTracker>(UI("TargetTracker", canvas), "_markerPrefab", _markerPrefab, "_bossMarkerPrefab", _bossMarkerPrefab);
     }
 
-    // The pay shows on the player's money, level and experience as they count up.
+    // The pay shows on the player's money, and on the level and experience as they count up.
     private static GameObject CompletePanel(GameObject canvas)
     {
         var panel = Panel(canvas, "MissionComplete", Words("MissionComplete", "Mission complete", "اكتملت المهمة"));

@@ -218,6 +218,11 @@ public class MissionWeaponsTests : GameTest
         Do("wait 2");
         Assert.True(missile.BeenDefused && missile.HasExploded, "the flare did not defuse the missile");
         Assert.Single(Markers());
+        // The flare goes off once: its blast, once burnt out, is not set off again.
+        var blast = Object.FindObjectsOfType<FlareRound>().Single().GetComponentInChildren<ParticleSystem>();
+        blast.Stop();
+        Do("wait 0.5");
+        Assert.False(blast.isPlaying, "the flare went off again");
     }
 
     [Fact]
