@@ -52,7 +52,7 @@ public class ClawMissile : HomingMissile, ILoadable
 		List<Transform> list = new List<Transform>();
 		list.Add(_targets[index]);
 		gameObject.GetComponent<HomingMissile>().Init(list);
-		if ((bool)gameObject.GetComponentInChildren<DamagedExplosion>(includeInactive: true))
+		if (gameObject.GetComponentInChildren<DamagedExplosion>(includeInactive: true))
 		{
 			gameObject.GetComponentInChildren<DamagedExplosion>(includeInactive: true).Init(UAVRocketLauncher.Instance.WeaponData as MissileData);
 		}

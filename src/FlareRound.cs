@@ -23,7 +23,7 @@ public class FlareRound : HomingMissile
 	{
 		base.Update();
 		// Goes off once if its missile goes off first, so no flare is left flying.
-		if ((bool)_targetEnemyMissile && _targetEnemyMissile.HasExploded && !HasExploded)
+		if (_targetEnemyMissile && _targetEnemyMissile.HasExploded && !HasExploded)
 		{
 			Explode();
 		}
@@ -63,7 +63,7 @@ public class FlareRound : HomingMissile
 		{
 			base.OnTriggerEnter(col);
 			_model.enabled = false;
-			if ((bool)col.GetComponent<EnemyMissile>())
+			if (col.GetComponent<EnemyMissile>())
 			{
 				// Defused before exploding, so the missile stops moving at once.
 				col.GetComponent<EnemyMissile>().Defuse();

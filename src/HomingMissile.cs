@@ -88,7 +88,7 @@ public abstract class HomingMissile : Rocket
 
 	protected override void Move()
 	{
-		if ((bool)Target)
+		if (Target)
 		{
 			_targetPosition = Target.position;
 		}

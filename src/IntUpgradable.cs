@@ -17,8 +17,8 @@ public class IntUpgradable : Upgradable
             {
                 return 1;
             }
-            // Casts so the division is done in floats; example: 3 of Max 5 gives 0.6.
-            return Values[CurrentLevel].Amount / (float)Max;
+            // Max is a float, so the division is done in floats; example: 3 of Max 5 gives 0.6.
+            return Values[CurrentLevel].Amount / Max;
         }
     }
 

@@ -31,11 +31,11 @@ public abstract class Launcher : Weapon
     /// </summary>
     protected virtual void SetMunition(GameObject round)
     {
-        if ((bool)round.GetComponentInChildren<DamagedExplosion>())
+        if (round.GetComponentInChildren<DamagedExplosion>())
         {
             round.GetComponentInChildren<DamagedExplosion>().Init(WeaponData);
         }
-        if ((bool)round.GetComponentInChildren<Explosion>())
+        if (round.GetComponentInChildren<Explosion>())
         {
             round.GetComponentInChildren<Explosion>().SetScale(_radius);
         }

@@ -45,15 +45,15 @@ public class MissionDetailsPanel : MonoBehaviour
         TypeImage.sprite = missionData.MissionType.GetMissionSprite(missionData.Difficulty);
 
         // clean
-        foreach(var item in _objectiveListContent)
+        foreach(Transform item in _objectiveListContent)
         {
             // Destroy takes effect at end of frame, so old and new items coexist briefly; this is
             // why the new ones are added without relying on child counts.
-            Destroy(((Transform) item).gameObject);
+            Destroy(item.gameObject);
         }
-        foreach(var item in _badgeListContent)
+        foreach(Transform item in _badgeListContent)
         {
-            Destroy(((Transform) item).gameObject);
+            Destroy(item.gameObject);
         }
 
         // add new

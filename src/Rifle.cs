@@ -40,11 +40,11 @@ public class Rifle : Weapon
 	{
 		// Damages an Actor on the hit object, or else one on the collider's rigidbody, for
 		// compound colliders.
-		if ((bool)hit.transform.GetComponent<Actor>())
+		if (hit.transform.GetComponent<Actor>())
 		{
 			hit.transform.GetComponent<Actor>().TakeDamage(_damage, WeaponData);
 		}
-		else if ((bool)hit.collider.attachedRigidbody && (bool)hit.collider.attachedRigidbody.GetComponent<Actor>())
+		else if (hit.collider.attachedRigidbody && hit.collider.attachedRigidbody.GetComponent<Actor>())
 		{
 			hit.collider.attachedRigidbody.GetComponent<Actor>().TakeDamage(_damage, WeaponData);
 		}
