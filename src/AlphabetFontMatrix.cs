@@ -12,14 +12,12 @@ public class AlphabetFontMatrix : ScriptableObject
 	/// </summary>
 	public TMP_FontAsset GetFont(TMP_FontAsset latinFont, Language language)
 	{
-		FontColumn[] fontColumns = FontColumns;
-		foreach (FontColumn fontColumn in fontColumns)
+		foreach (FontColumn fontColumn in FontColumns)
 		{
 			// Font assets are compared by reference, so a copied asset will not match.
 			if (fontColumn.LatinFont == latinFont)
 			{
-				AlphabetFont[] alphabetFonts = fontColumn.AlphabetFonts;
-				foreach (AlphabetFont alphabetFont in alphabetFonts)
+				foreach (AlphabetFont alphabetFont in fontColumn.AlphabetFonts)
 				{
 					if (alphabetFont.Alphabet == language.Alphabet)
 					{

@@ -59,8 +59,7 @@ public class BombLauncher : Launcher, IDroneWeapon, ILoadable
 	public override FireState Fire()
 	{
 		DesignateImpactZone();
-		FireState result = base.Fire();
-		return result;
+		return base.Fire();
 	}
 
 	protected override void SetMunition(GameObject bomb)

@@ -48,13 +48,11 @@ public class ClawMissile : HomingMissile, ILoadable
 	private void SpawnMissile(int index)
 	{
 		// Each child gets its own one item list and the UAV missile damage data.
-		GameObject gameObject = PoolManager.Spawn(ChildMissilePool, base.transform.position, base.transform.rotation);
-		List<Transform> list = new List<Transform>();
-		list.Add(_targets[index]);
-		gameObject.GetComponent<HomingMissile>().Init(list);
-		if (gameObject.GetComponentInChildren<DamagedExplosion>(includeInactive: true))
+		GameObject missile = PoolManager.Spawn(ChildMissilePool, base.transform.position, base.transform.rotation);
+		missile.GetComponent<HomingMissile>().Init(new List<Transform> { _targets[index] });
+		if (missile.GetComponentInChildren<DamagedExplosion>(includeInactive: true))
 		{
-			gameObject.GetComponentInChildren<DamagedExplosion>(includeInactive: true).Init(UAVRocketLauncher.Instance.WeaponData as MissileData);
+			missile.GetComponentInChildren<DamagedExplosion>(includeInactive: true).Init(UAVRocketLauncher.Instance.WeaponData as MissileData);
 		}
 	}
 

@@ -20,9 +20,8 @@ public abstract class Launcher : Weapon
 		}
 		// Only spawns when the base weapon allowed the shot; the last spawn is kept for callers
 		// such as the flare launcher.
-		GameObject obj = PoolManager.Spawn(_poolType, base.transform.position, base.transform.rotation);
-		_lastSpawnedObject = obj;
-		SetMunition(obj);
+		_lastSpawnedObject = PoolManager.Spawn(_poolType, base.transform.position, base.transform.rotation);
+		SetMunition(_lastSpawnedObject);
 		return fireState;
 	}
 

@@ -40,8 +40,7 @@ public class MissionType : ScriptableObject
 			if (_missionSpriteDictionary == null)
 			{
 				_missionSpriteDictionary = new Dictionary<MissionDifficulty, Sprite>();
-				DifficultySpriteTuple[] missionSprites = _missionSprites;
-				foreach (DifficultySpriteTuple difficultySpriteTuple in missionSprites)
+				foreach (DifficultySpriteTuple difficultySpriteTuple in _missionSprites)
 				{
 					// Entries are not null-checked; a null difficulty throws ArgumentNullException
 					// here, and a repeated difficulty keeps its last sprite.
@@ -59,8 +58,7 @@ public class MissionType : ScriptableObject
 			if (_playableSpriteDictionary == null)
 			{
 				_playableSpriteDictionary = new Dictionary<MissionDifficulty, Sprite>();
-				DifficultySpriteTuple[] playableSprites = _playableSprites;
-				foreach (DifficultySpriteTuple difficultySpriteTuple in playableSprites)
+				foreach (DifficultySpriteTuple difficultySpriteTuple in _playableSprites)
 				{
 					// A null difficulty throws here, and with repeats the later entry overrides
 					// the earlier one.
@@ -78,8 +76,7 @@ public class MissionType : ScriptableObject
 			if (_completedSpriteDictionary == null)
 			{
 				_completedSpriteDictionary = new Dictionary<MissionDifficulty, Sprite>();
-				DifficultySpriteTuple[] completedSprites = _completedSprites;
-				foreach (DifficultySpriteTuple difficultySpriteTuple in completedSprites)
+				foreach (DifficultySpriteTuple difficultySpriteTuple in _completedSprites)
 				{
 					// Same rules apply: a null key throws and the last duplicate wins.
 					_completedSpriteDictionary[difficultySpriteTuple.Difficulty] = difficultySpriteTuple.Sprite;

@@ -18,8 +18,7 @@ public class MultiLanguageSprite : ScriptableObject
 			if (_dictionary == null)
 			{
 				_dictionary = new Dictionary<Language, Sprite>();
-				LanguageSpriteTuple[] sprites = _sprites;
-				foreach (LanguageSpriteTuple languageSpriteTuple in sprites)
+				foreach (LanguageSpriteTuple languageSpriteTuple in _sprites)
 				{
 					// Entries without a language are logged and skipped; a repeated language keeps
 					// its last sprite.

@@ -18,8 +18,7 @@ public class MultiLanguageText : ScriptableObject
 			if (_dictionary == null)
 			{
 				_dictionary = new Dictionary<Language, string>();
-				LanguageTextTuple[] array = texts;
-				foreach (LanguageTextTuple languageTextTuple in array)
+				foreach (LanguageTextTuple languageTextTuple in texts)
 				{
 					if (languageTextTuple.Language == null)
 					{

@@ -20,8 +20,7 @@ public class MultiLanguageVideoClip : ScriptableObject
 			if (_dictionary == null)
 			{
 				_dictionary = new Dictionary<Language, VideoClip>();
-				LanguageVideoClipTuple[] array = videoClips;
-				foreach (LanguageVideoClipTuple languageVideoClipTuple in array)
+				foreach (LanguageVideoClipTuple languageVideoClipTuple in videoClips)
 				{
 					if (languageVideoClipTuple.Language == null)
 					{

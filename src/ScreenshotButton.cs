@@ -11,10 +11,7 @@ public class ScreenshotButton : ButtonComponent {
     }
 
     private IEnumerator TakeScreenshotCoroutine() {
-        WaitUntil waitUntilScreenshot = new WaitUntil(() => {
-            return ScreenshotManager.Instance.isDone;
-        });
-        yield return waitUntilScreenshot;
+        yield return new WaitUntil(() => ScreenshotManager.Instance.isDone);
 
         PauseManager.Instance.ToggleScreenshot();
     }

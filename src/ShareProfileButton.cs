@@ -14,10 +14,7 @@ public class ShareProfileButton : ButtonComponent {
     }
 
     private IEnumerator ShareCoroutine() {
-        WaitUntil waitUntilScreenshot = new WaitUntil(() => {
-            return ScreenshotManager.Instance.isDone;
-        });
-        yield return waitUntilScreenshot;
+        yield return new WaitUntil(() => ScreenshotManager.Instance.isDone);
 
         SharePlugin.NativeShare("", LanguageManager.GetText(_shareProfileMessage), ScreenshotManager.Instance.ScreenshotTexture);
     }

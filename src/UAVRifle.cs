@@ -81,8 +81,7 @@ public class UAVRifle : Rifle, IDroneWeapon, ILoadable
 			// Unused slots in the fixed array hold default hits with a null transform, which the
 			// check skips.
 			for(int i = 0; i < hits.Length; i++) {
-				RaycastHit hit;
-				hit = hits[i];
+				RaycastHit hit = hits[i];
 				if (hit.transform != null) {
 					Hit(hit);
 				}
