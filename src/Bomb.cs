@@ -64,7 +64,7 @@ public class Bomb : Explosive
 		{
 			// Height fuze: goes off within fuzeHeight above LevelHeight, and the time fuze is then
 			// never used.
-			if (base.transform.position.y - LevelBoundaries.LevelHeight < _fuzeHeight)
+			if (transform.position.y - LevelBoundaries.LevelHeight < _fuzeHeight)
 			{
 				Explode();
             }
@@ -90,16 +90,16 @@ public class Bomb : Explosive
 		if (!_ignited)
 		{
 			// Stops moving once ignited so the blast stays in place.
-			base.transform.position = Vector3.MoveTowards(base.transform.position, _targetPosition, _speed * Time.deltaTime);
-			base.transform.LookAt(_targetPosition);
+			transform.position = Vector3.MoveTowards(transform.position, _targetPosition, _speed * Time.deltaTime);
+			transform.LookAt(_targetPosition);
         }
 	}
 
 	protected override IEnumerator ExplosionCoroutine()
 	{
-		_explosion.gameObject.SetActive(value: true);
+		_explosion.gameObject.SetActive(true);
 		yield return _waitForExplosion;
-		_body.gameObject.SetActive(value: true);
+		_body.gameObject.SetActive(true);
 		Despawn();
     }
 

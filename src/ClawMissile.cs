@@ -48,7 +48,7 @@ public class ClawMissile : HomingMissile, ILoadable
 	private void SpawnMissile(int index)
 	{
 		// Each child gets its own one item list and the UAV missile damage data.
-		GameObject missile = PoolManager.Spawn(ChildMissilePool, base.transform.position, base.transform.rotation);
+		GameObject missile = PoolManager.Spawn(ChildMissilePool, transform.position, transform.rotation);
 		missile.GetComponent<HomingMissile>().Init(new List<Transform> { _targets[index] });
 		if (missile.GetComponentInChildren<DamagedExplosion>(includeInactive: true))
 		{

@@ -49,7 +49,7 @@ public class CoolingResource : Resource
 		else if (_heatState == HeatState.HeatedCooldown)
 		{
 			Cooldown();
-			if (!(_heatLevel > 0f))
+			if (_heatLevel <= 0f)
 			{
 				_heatState = HeatState.Cooldown;
 				this.OnOverheat(false);
@@ -117,7 +117,7 @@ public class CoolingResource : Resource
 		get
         {
             // Ammo is not counted here; only heat and the overheat state decide.
-            return !(_heatLevel>OverheatLevel) && !Overheated;
+            return _heatLevel <= OverheatLevel && !Overheated;
 		}
 	}
 }

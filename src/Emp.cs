@@ -25,7 +25,7 @@ public class Emp : AirBurstBomb
 	protected override void Update()
 	{
 		base.Update();
-		if (!(_moveTimer <= 0f))
+		if (_moveTimer > 0f)
 		{
 			_moveTimer -= Time.deltaTime;
 			// The destination is taken once when the delay ends, not followed afterwards.

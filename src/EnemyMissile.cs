@@ -25,7 +25,7 @@ public class EnemyMissile : HomingMissile
 		base.Awake();
 		// Child helper moved each frame onto that line.
 		_projection = new GameObject("Projection").transform;
-		_projection.SetParent(base.transform);
+		_projection.SetParent(transform);
 		_waitForExplosion = new WaitForSeconds(2.8f);
     }
 
@@ -54,9 +54,9 @@ public class EnemyMissile : HomingMissile
 		Project();
 		// Only pulled in when farther than radius times DistanceRate from the projection; the pull
 		// speed scales with distance.
-		if (!(Vector.Distance(base.transform, _projection)<=_radius * DistanceRate))
+		if (!(Vector.Distance(transform, _projection)<=_radius * DistanceRate))
 		{
-			base.transform.position = Vector3.MoveTowards(base.transform.position, _projection.position, Vector.Distance(base.transform, _projection) * Time.deltaTime / DistanceRate);
+			transform.position = Vector3.MoveTowards(transform.position, _projection.position, Vector.Distance(transform, _projection) * Time.deltaTime / DistanceRate);
         }
 	}
 
@@ -65,7 +65,7 @@ public class EnemyMissile : HomingMissile
 		if (!HasExploded)
 		{
 			// Projects the offset from target to missile onto the target to crosshair direction.
-			_vector = base.transform.position - Target.position;
+			_vector = transform.position - Target.position;
 			_onNormal = (CrosshairRay.HitPosition - Target.position).normalized;
 			_projectionVector = Vector3.Project(_vector, _onNormal);
 			// The NaN guard covers a crosshair point on the target, which gives a zero direction.

@@ -20,7 +20,7 @@ public class EnemyRocketLauncher : RocketLauncher
 	protected override void Update()
 	{
 		base.Update();
-		if (!(_timer <= 0f))
+		if (_timer > 0f)
 		{
 			_timer -= Time.deltaTime;
 		}

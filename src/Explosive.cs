@@ -22,7 +22,7 @@ public class Explosive : Round
 	{
 		_explosion = GetComponentInChildren<Explosion>();
 		_explosion.Init(this);
-		_body = base.transform.GetChild(0);
+		_body = transform.GetChild(0);
 		// Uses the override's ExplosionTime because Awake calls the virtual property.
 		_waitForExplosion = new WaitForSeconds(ExplosionTime);
 	}
@@ -51,13 +51,13 @@ public class Explosive : Round
 		// Flags are cleared before returning to the pool so a reused round starts unarmed.
 		HasExploded = false;
 		BeenDefused = false;
-		PoolManager.Despawn(base.gameObject);
+		PoolManager.Despawn(gameObject);
 	}
 
 	protected virtual IEnumerator ExplosionCoroutine()
 	{
 		yield return _waitForExplosion;
-		_body.gameObject.SetActive(value: true);
+		_body.gameObject.SetActive(true);
 		Despawn();
     }
 }

@@ -15,7 +15,7 @@ public class FlareRound : HomingMissile
 	protected override void Awake()
 	{
 		base.Awake();
-		_model = base.transform.GetChild(0).GetComponent<MeshRenderer>();
+		_model = transform.GetChild(0).GetComponent<MeshRenderer>();
 		_speed = 400f;
 	}
 

@@ -92,7 +92,7 @@ public abstract class HomingMissile : Rocket
 		{
 			_targetPosition = Target.position;
 		}
-		base.transform.position = Vector3.MoveTowards(base.transform.position, _targetPosition, _speed * Time.deltaTime);
-		base.transform.LookAt(_targetPosition);
+		transform.position = Vector3.MoveTowards(transform.position, _targetPosition, _speed * Time.deltaTime);
+		transform.LookAt(_targetPosition);
     }
 }

@@ -20,7 +20,7 @@ public abstract class Launcher : Weapon
 		}
 		// Only spawns when the base weapon allowed the shot; the last spawn is kept for callers
 		// such as the flare launcher.
-		_lastSpawnedObject = PoolManager.Spawn(_poolType, base.transform.position, base.transform.rotation);
+		_lastSpawnedObject = PoolManager.Spawn(_poolType, transform.position, transform.rotation);
 		SetMunition(_lastSpawnedObject);
 		return fireState;
 	}

@@ -34,6 +34,6 @@ public class LineRenderedBullet : MonoBehaviour, IRenderedFire
 			timer -= Time.deltaTime;
 			yield return null;
 		}
-		PoolManager.Despawn(base.gameObject);
+		PoolManager.Despawn(gameObject);
     }
 }

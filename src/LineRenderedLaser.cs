@@ -21,7 +21,7 @@ public class LineRenderedLaser : MonoBehaviour, ILoadable
 	private void Start()
 	{
 		// Shown only when the rifle draws laser shots.
-		base.gameObject.SetActive(_rifle.RenderedBullet == PoolType.LineRenderedLaser);
+		gameObject.SetActive(_rifle.RenderedBullet == PoolType.LineRenderedLaser);
 	}
 
 	private void Update()
@@ -46,6 +46,6 @@ public class LineRenderedLaser : MonoBehaviour, ILoadable
 
 	public void Load()
 	{
-		base.gameObject.SetActive((UAVRifle.Instance.WeaponData as CannonData).LineRenderedBullet == PoolType.LineRenderedLaser);
+		gameObject.SetActive((UAVRifle.Instance.WeaponData as CannonData).LineRenderedBullet == PoolType.LineRenderedLaser);
     }
 }

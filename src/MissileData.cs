@@ -16,7 +16,7 @@ public class MissileData : FiniteWeaponData
 		base.Init();
 		// Capacity is appended after the base upgradables, so it always follows Damage in the
 		// list.
-		base.UpgradableList.Add(Capacity);
+		UpgradableList.Add(Capacity);
 	}
 
 	public override void Display()

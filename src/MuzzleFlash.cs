@@ -13,7 +13,7 @@ public class MuzzleFlash : MonoBehaviour
 	private void Start()
 	{
 		// Shown only for line bullets, the opposite case to the laser.
-		base.gameObject.SetActive(_rifle.RenderedBullet == PoolType.LineRenderedBullet);
+		gameObject.SetActive(_rifle.RenderedBullet == PoolType.LineRenderedBullet);
 	}
 
 	private void Update()

@@ -33,7 +33,7 @@ public class Rifle : Weapon
 
 	protected virtual void SpawnBulletRenderer(RaycastHit hit)
 	{
-		PoolManager.Spawn(_renderedBullet, base.transform.position).GetComponent<IRenderedFire>().Fire(base.transform.position, hit.point);
+		PoolManager.Spawn(_renderedBullet, transform.position).GetComponent<IRenderedFire>().Fire(transform.position, hit.point);
 	}
 
 	protected virtual void Hit(RaycastHit hit)

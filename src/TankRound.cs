@@ -9,7 +9,7 @@ public class TankRound : Explosive, IRenderedFire
 
 	public void Fire(Vector3 start, Vector3 end)
 	{
-		base.transform.position = start;
+		transform.position = start;
 		_targetPosition = end;
 		Spawn();
 	}
@@ -17,9 +17,9 @@ public class TankRound : Explosive, IRenderedFire
 	protected override void Move()
 	{
 		base.Move();
-		base.transform.position = Vector3.MoveTowards(base.transform.position, _targetPosition, Time.deltaTime * _speed);
+		transform.position = Vector3.MoveTowards(transform.position, _targetPosition, Time.deltaTime * _speed);
 		// Explodes on arrival; MoveTowards settles exactly on the end point.
-		if (Float.Approximately(Vector3.Distance(base.transform.position, _targetPosition), 0f))
+		if (Float.Approximately(Vector3.Distance(transform.position, _targetPosition), 0f))
 		{
 			Explode();
 		}

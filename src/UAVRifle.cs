@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -69,8 +68,8 @@ public class UAVRifle : Rifle, IDroneWeapon, ILoadable
 	{
 		// Spray is in pixels before halving. An offset of 50 moves the aim point up to 25 pixels
 		// from screen centre on each axis.
-		_spray.x = UnityEngine.Random.Range(-_accuracyOffset, _accuracyOffset);
-		_spray.y = UnityEngine.Random.Range(-_accuracyOffset, _accuracyOffset);
+		_spray.x = Random.Range(-_accuracyOffset, _accuracyOffset);
+		_spray.y = Random.Range(-_accuracyOffset, _accuracyOffset);
 		_bulletDirection = MainCamera.Camera.ScreenPointToRay((new Vector2(Screen.width, Screen.height) + _spray) / 2f).direction;
 		// Only the first five hits are kept; extra colliders along the cast are ignored.
 		RaycastHit[] hits = new RaycastHit[5];

@@ -14,6 +14,6 @@ public abstract class WeaponData : LoadoutData
 	{
 		base.Init();
 		// Damage is added after the base upgradables, so any list index depends on this order.
-		base.UpgradableList.Add(Damage);
+		UpgradableList.Add(Damage);
 	}
 }
