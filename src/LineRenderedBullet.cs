@@ -23,7 +23,7 @@ public class LineRenderedBullet : MonoBehaviour, IRenderedFire
 	private IEnumerator AsyncProjectile(Vector3 start, Vector3 target)
 	{
 		// Flight time from distance, for example 1000 units take 0.5 seconds.
-		float timer = Vector3.Distance(start, target) / 2000f;
+		float timer = Vector3.Distance(start, target) / BULLET_SPEED;
 		float maxTimer = timer;
 		while (timer > 0f)
 		{
