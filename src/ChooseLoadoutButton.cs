@@ -19,14 +19,14 @@ public class ChooseLoadoutButton : ButtonComponent
 		base.Awake();
 		_buttonText = GetComponentInChildren<LocalizedText>();
 		LoadoutManager.Instance.OnLoadoutDisplay += loadoutType => {
-			ChangeImage(loadoutType);
+			ChangeText(loadoutType);
 		};
 		LoadoutManager.Instance.OnLoadoutPurchase += loadoutType => {
-			ChangeImage(loadoutType);
+			ChangeText(loadoutType);
 		};
 	}
 
-	private void ChangeImage(LoadoutData loadoutType)
+	private void ChangeText(LoadoutData loadoutType)
 	{
 		// Every displayed loadout must have an entry in the purchase dictionary, or the lookup
 		// throws.

@@ -37,10 +37,10 @@ public class LoadoutButton : ButtonComponent
         _titleText.SetMultiLanguageText(WeaponData.LoadoutType.Name);
 
         // Every button hears events for all categories; the handlers filter by runtime type.
-        LoadoutManager.Instance.OnLoadoutSelect += (LoadoutData) => AttemptTick(LoadoutData);
-        LoadoutManager.Instance.OnLoadoutDisplay += (LoadoutData) => AttemptHighlight(LoadoutData);
+        LoadoutManager.Instance.OnLoadoutSelect += (loadout) => AttemptTick(loadout);
+        LoadoutManager.Instance.OnLoadoutDisplay += (loadout) => AttemptHighlight(loadout);
 
-        LoadoutManager.Instance.OnLoadoutPurchase += (LoadoutData) => AttemptUnlock(LoadoutData);
+        LoadoutManager.Instance.OnLoadoutPurchase += (loadout) => AttemptUnlock(loadout);
     }
 
     protected override void OnClick()

@@ -16,7 +16,7 @@ public class LoadoutListButton : ButtonComponent
         base.Awake();
 
         // An empty handler means invoking the event never hits a null delegate.
-        OnListButtonClick += (LoadoutType) => {};
+        OnListButtonClick += (listType) => {};
     }
 
     private void OpenLoadout()

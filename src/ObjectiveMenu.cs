@@ -31,18 +31,18 @@ public class ObjectiveMenu : MonoBehaviour
             titleObject.GetComponentInChildren<LocalizedText>().SetMultiLanguageText(_mainObjective);
         }
 
-        foreach (var iter in ObjectiveManager.Instance.MainObjectives)
+        foreach (var objective in ObjectiveManager.Instance.MainObjectives)
         {
             var item = Instantiate(_itemPrefab, transform);
-            item.GetComponent<ObjectiveItem>().Init(iter);
+            item.GetComponent<ObjectiveItem>().Init(objective);
         }
 
         // Unfailable goals get no heading of their own. They sit under the main heading, which
         // shows only if MainObjectives is non-empty.
-        foreach (var iter in ObjectiveManager.Instance.UnfailableObjectives)
+        foreach (var objective in ObjectiveManager.Instance.UnfailableObjectives)
         {
             var item = Instantiate(_itemPrefab, transform);
-            item.GetComponent<ObjectiveItem>().Init(iter);
+            item.GetComponent<ObjectiveItem>().Init(objective);
         }
 
         if (ObjectiveManager.Instance.OptionalObjectives.Length != 0)
@@ -51,18 +51,18 @@ public class ObjectiveMenu : MonoBehaviour
             titleObject.GetComponentInChildren<LocalizedText>().SetMultiLanguageText(_optionalObjective);
         }
 
-        foreach (var iter in ObjectiveManager.Instance.OptionalObjectives)
+        foreach (var objective in ObjectiveManager.Instance.OptionalObjectives)
         {
             var item = Instantiate(_itemPrefab, transform);
-            item.GetComponent<ObjectiveItem>().Init(iter);
+            item.GetComponent<ObjectiveItem>().Init(objective);
         }
 
         // Optional unfailable goals likewise appear under the optional heading, which depends on
         // OptionalObjectives alone.
-        foreach (var iter in ObjectiveManager.Instance.OptionalUnfailableObjectives)
+        foreach (var objective in ObjectiveManager.Instance.OptionalUnfailableObjectives)
         {
             var item = Instantiate(_itemPrefab, transform);
-            item.GetComponent<ObjectiveItem>().Init(iter);
+            item.GetComponent<ObjectiveItem>().Init(objective);
         }
 
     }

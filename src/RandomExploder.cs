@@ -40,8 +40,8 @@ public class RandomExploder : MonoBehaviour
     void ChangeRandomPosition()
     {
         // Offset is picked in a square of side 2·Radius on the horizontal plane, not a circle.
-        Vector3 rand = new Vector3(Random.Range(-Radius, Radius), 0, Random.Range(-Radius, Radius));
-        _explosion.transform.position = transform.position + rand;
+        Vector3 offset = new Vector3(Random.Range(-Radius, Radius), 0, Random.Range(-Radius, Radius));
+        _explosion.transform.position = transform.position + offset;
     }
 
     protected virtual IEnumerator ExplosionCoroutine()

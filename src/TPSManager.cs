@@ -25,7 +25,7 @@ public class TPSManager : MonoBehaviour
     Vector3 _targetCameraRotation;
     public float skipButtonRevealTime;
     float skipButtonTimer, finishTimer, finishSceneTime;
-    Color tempColor;
+    Color filterColor;
     bool isFinished;
     VoiceDialogueList currentVoiceDialogList;
     void Awake()
@@ -37,19 +37,19 @@ public class TPSManager : MonoBehaviour
         _targetCameraRotation = _initialCameraRotation;
         _targetDroneRotation = _initialDroneRotation;
         _targetParentRotation = _initialParentRotation;
-        tempColor = filter.color;
+        filterColor = filter.color;
 
         // The dialogue prefab comes from the current mission, so SaveManager must already hold a
         // mission before this scene wakes.
-        GameObject tempObject = Instantiate(SaveManager.Instance.CurrentMission.VoiceDialogPrefab);
-        tempObject.transform.parent = managersParent;
-        currentVoiceDialogList = tempObject.GetComponent<VoiceDialogueList>();
+        GameObject voiceDialogueObject = Instantiate(SaveManager.Instance.CurrentMission.VoiceDialogPrefab);
+        voiceDialogueObject.transform.parent = managersParent;
+        currentVoiceDialogList = voiceDialogueObject.GetComponent<VoiceDialogueList>();
 
         // Scene length is the sum of clip lengths plus a 0.75 s gap each; two 4 s clips give 9.5
         // s.
         for (int i = 0; i < currentVoiceDialogList._textClipTuples.Length; i++)
         {
-            finishSceneTime += currentVoiceDialogList._textClipTuples[i].Clip.length + 0.75f;
+            finishSceneTime += currentVoiceDialogList._textClipTuples[i].Clip.length + VoiceDialogueList.Gap;
         }
 
         if (SaveManager.Instance.CurrentMission.PlayableByDefault)
@@ -84,10 +84,10 @@ public class TPSManager : MonoBehaviour
             {
                 currentVoiceDialogList.StopShowing();
                 skipButton.SetActive(false);
-                tempColor.a += Time.deltaTime * 0.75f;
-                filter.color = tempColor;
+                filterColor.a += Time.deltaTime * 0.75f;
+                filter.color = filterColor;
                 // The isFinished check makes sure the mission is selected and started only once.
-                if (tempColor.a >= 0.9f && isFinished == false)
+                if (filterColor.a >= 0.9f && isFinished == false)
                 {
                     isFinished = true;
                     filter.gameObject.SetActive(false);

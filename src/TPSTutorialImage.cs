@@ -7,19 +7,19 @@ using UnityEngine.UI;
 public class TPSTutorialImage : MonoBehaviour
 {
     float fadeOutTimer;
-    Vector3 tempVector;
+    Vector3 rockAngles;
     float fadeOutTime = 4f;
     float maxRotateValue = 20f;
     Image iconImage;
-    Color tempColor;
+    Color iconColor;
     bool isTurningMinus;
     bool isFinished;
 
     void Awake()
     {
-        tempVector = Vector3.zero;
+        rockAngles = Vector3.zero;
         iconImage = transform.GetChild(0).GetComponent<Image>();
-        tempColor = Color.white;
+        iconColor = Color.white;
     }
 
     void Update()
@@ -31,10 +31,10 @@ public class TPSTutorialImage : MonoBehaviour
             // Alpha drops at 2 per second, so the fade takes half a second from full white.
             if (fadeOutTimer >= fadeOutTime)
             {
-                if (tempColor.a > 0)
+                if (iconColor.a > 0)
                 {
-                    tempColor.a -= Time.deltaTime * 2f;
-                    iconImage.color = tempColor;
+                    iconColor.a -= Time.deltaTime * 2f;
+                    iconImage.color = iconColor;
                 }
                 else
                 {
@@ -45,21 +45,21 @@ public class TPSTutorialImage : MonoBehaviour
             if (isTurningMinus)
             {
                 // Rocks at 50 degrees per second, reversing at ±maxRotateValue.
-                tempVector.z -= Time.deltaTime * 50;
-                if (tempVector.z <= -maxRotateValue)
+                rockAngles.z -= Time.deltaTime * 50;
+                if (rockAngles.z <= -maxRotateValue)
                 {
                     isTurningMinus = false;
                 }
             }
             else
             {
-                tempVector.z += Time.deltaTime * 50;
-                if (tempVector.z >= maxRotateValue)
+                rockAngles.z += Time.deltaTime * 50;
+                if (rockAngles.z >= maxRotateValue)
                 {
                     isTurningMinus = true;
                 }
             }
-            transform.localEulerAngles = tempVector;
+            transform.localEulerAngles = rockAngles;
         }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 [RequireComponent(typeof(AudioSource))]
 public class VoiceDialogueList : MonoBehaviour
 {
-    private const float Gap = 0.75f;
+    public const float Gap = 0.75f;
 
     public TextClipTuple[] _textClipTuples;
     [SerializeField] private LocalizedText _subtitle;
