@@ -9,7 +9,7 @@ public class EmpView : MonoBehaviour
     private void Start()
     {
         var particleGO = Instantiate(Resources.Load<GameObject>("Prefabs/EmpEffect"), transform);
-        particleGO.transform.position = (GetComponent<Unit>().Body).transform.position;
+        particleGO.transform.position = GetComponent<Unit>().Body.transform.position;
         _particles = particleGO.GetComponentsInChildren<ParticleSystem>(true);
 
         // Units without UnitAI get the effect spawned but never played.

@@ -15,7 +15,7 @@ public class EscortAllyObjective : Objective, ITrackable
 		base.Awake();
 		OnTargetChange += (unit) => { };
 		_waypointReached = false;
-		Unit.SetAsBoss(Unit);
+		Unit.SetAsBoss(Boss);
 
 		Waypoint.WaypointReachedEvent += (unit) => UnitReachedWaypoint(unit);
 		Unit.OnDeath += (delay, weapon) => Fail();

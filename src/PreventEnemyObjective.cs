@@ -14,7 +14,7 @@ public class PreventEnemyObjective : Objective, ITrackable
 		base.Awake();
 		OnTargetChange += (unit) => { };
 		_waypointReached = false;
-		Unit.SetAsBoss(Unit);
+		Unit.SetAsBoss(Boss);
 
 		Waypoint.WaypointReachedEvent += (unit) => UnitReachedWaypoint(unit);
 		Unit.OnDeath += (delay, weapon) => Complete();
