@@ -34,6 +34,22 @@ public class MissionManager : MonoBehaviour
         LoadScene(SelectedMission.SceneName);
     }
 
+    /// <summary>
+    /// Starts the selected mission from the menu: a tutorial loads its own scene; any other loads
+    /// the shared intro flight ("TpsLevel"), which starts the mission when it ends.
+    /// </summary>
+    public void StartFromMenu()
+    {
+        if (SelectedMission.Name.StartsWith("Tutorial"))
+        {
+            StartMission();
+        }
+        else
+        {
+            LoadScene("TpsLevel");
+        }
+    }
+
     public void LoadScene(string sceneName)
     {
         // Listeners run before the load, while the current scene's objects still exist.

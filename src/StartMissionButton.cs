@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Does nothing for a locked selected mission; otherwise starts it as the tab bar's start button
-/// does: a tutorial in its own scene, any other through the intro flight ("TpsLevel").
+/// Does nothing for a locked selected mission; otherwise starts it from the menu, as the tab bar's
+/// start button does.
 /// </summary>
 public class StartMissionButton : ButtonComponent
 {
@@ -13,7 +13,6 @@ public class StartMissionButton : ButtonComponent
         {
             return;
         }
-        var mission = MissionManager.Instance.SelectedMission;
-        MissionManager.Instance.LoadScene(mission.Name.StartsWith("Tutorial") ? mission.SceneName : "TpsLevel");
+        MissionManager.Instance.StartFromMenu();
     }
 }

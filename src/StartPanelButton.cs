@@ -34,15 +34,7 @@ public class StartPanelButton : TabButton
         else
         {
             _startMissionSound.Play();
-            // Tutorial missions load their own scene; all others load the shared "TpsLevel" scene.
-            if (MissionManager.Instance.SelectedMission.Name.StartsWith("Tutorial"))
-            {
-                MissionManager.Instance.StartMission();
-            }
-            else
-            {
-                MissionManager.Instance.LoadScene("TpsLevel");
-            }
+            MissionManager.Instance.StartFromMenu();
         }
     }
 
